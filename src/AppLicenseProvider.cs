@@ -1,0 +1,1775 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Management;
+using System.Net;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace TalriNex.LicensingHelper
+{
+	[DesignTimeVisible(false)]
+	internal partial class AppLicenseProvider : LicenseProvider
+	{
+		private const int ProductId = 1718264361;
+		private const double InverseInt31 = 4.656612873077393E-10;
+		private const double InverseUInt32 = 2.3283064365386963E-10;
+		private const uint HeaderMagic = 842502087u;
+		private const uint HostBoundMarker = 3579807591u;
+		private const uint TrailerMagic = 273326509u;
+		private const uint Bit30 = 1073741824u;
+		private const uint Bit31 = 2147483648u;
+		private const uint ModeOne = 1u;
+		private const uint ModeTwo = 2u;
+		private const uint StateOne = 1u;
+		private const uint StateTwo = 2u;
+		private const uint StateThree = 3u;
+		private const uint StateFour = 4u;
+		internal static object SyncRoot = new object();
+		internal static object SecondarySyncRoot = new object();
+		private static SortedList validatedTypes = new SortedList();
+		private static SortedList validatedAssemblies = new SortedList();
+		private static bool isInitialized = false;
+		private static bool isChecking = false;
+		internal static byte[] LicenseData = new byte[0];
+		private uint randomIndex = 0u;
+		private uint randomStateA = 4294967295u;
+		private uint randomStateB = 4294967295u;
+		private uint randomStateC = 4294967295u;
+		private uint randomStateD = 0u;
+		private uint randomStateE = 0u;
+		internal static byte[] EncryptionKey = Encoding.ASCII.GetBytes("KEY-PLACEHOLDER-0000000000000000");
+		internal static byte[] EncryptionVector = Encoding.ASCII.GetBytes("IV-PLACEHOLDER-0");
+		internal static string ServerHost = FBPAEOGOCNGGOIDPNIAFGDNJCAFFIKLFJOJFIFJCIEKFKECDOGKHNLOBJEPMLFPKCAN.INENHDOPIILCIALAPBBBMFJAKGJBNEPMDKFN("8E3C2D8E91695CD42F822D75F4AE60A27D22DE56FEBDBDD524F73CFEFA5F5A5E06DA9E6120B95CF14CE4DD14C7A3391F37275057AEEE3FD	24021978CE77D7A40");
+		internal static string PublicKeyXml = FBPAEOGOCNGGOIDPNIAFGDNJCAFFIKLFJOJFIFJCIEKFKECDOGKHNLOBJEPMLFPKCAN.INENHDOPIILCIALAPBBBMFJAKGJBNEPMDKFN("8E3C2D8E91695CD42F822D75F4AE60A27D22DE56FEBDBDD524F73CFEFA5F5A5E06DA9E6120B95CF14CE4DD14C7A3391F37275057AEEE3FDDB003C10C265FBB3BC8E6E8A2E441BDF088A9E8A883FCE5D0555E9AD34316D38E744984D43D88D3EEA6198A8B0ADD37F2ADD8C75C9F8583EF0F9D9C4AE6D7F25C350460435618C0704090759555DB14744C83EBE7C3EBC6FD88B28BE793CE3AFDB3CD7F9BCECEC82901B03304C92AB535828F26202C9D3EEB8D35AD77549424B146C23E136B9F39D279B747EE94CF99A46B06A60DC3FFDD3A67333BC02DC6B239DF255B309934AF4F2BD557542EC44D68809E93D130CA56E3D7BA11ED185E83126E62259D751703FE528F261FB376DBF656BA816338EE932B054B195702F17F1F1DDFDB2E4A5990D454FE9F34AFF742167C90F0EF3A04");
+		private static System.Timers.Timer checkTimer;
+		private static DateTime lastCheckTime;
+		private static byte[] cachedLicense = new byte[0];
+		private static bool isTrial = false;
+		private static string machineId = string.Empty;
+		private static string hardwareId = string.Empty;
+		private static string licenseFilePath = string.Empty;
+		private static string licenseOwner = string.Empty;
+		private static bool isActivated = false;
+		private static bool isExpired = false;
+		private static object licenseLock = new object();
+		private static bool messageShown = false;
+		private static bool isClosing = false;
+		private static List<DriveInfo> removableDrives = new List<DriveInfo>();
+		internal static bool IsLicensed = false;
+		internal static int DaysRemaining = -1;
+		internal static ContextInfo CurrentContext = null;
+		private static string lastError = null;
+		internal static string LicenseNodeName = FBPAEOGOCNGGOIDPNIAFGDNJCAFFIKLFJOJFIFJCIEKFKECDOGKHNLOBJEPMLFPKCAN.INENHDOPIILCIALAPBBBMFJAKGJBNEPMDKFN("48F6A8B1");
+		internal static string ModuleNodeName = FBPAEOGOCNGGOIDPNIAFGDNJCAFFIKLFJOJFIFJCIEKFKECDOGKHNLOBJEPMLFPKCAN.INENHDOPIILCIALAPBBBMFJAKGJBNEPMDKFN("48F6A8B1");
+		private static string registryPath = FBPAEOGOCNGGOIDPNIAFGDNJCAFFIKLFJOJFIFJCIEKFKECDOGKHNLOBJEPMLFPKCAN.INENHDOPIILCIALAPBBBMFJAKGJBNEPMDKFN("F377699F2B202C0B");
+		private static bool processorIdRead = false;
+		private static string processorId = string.Empty;
+		private static bool biosIdRead = false;
+		private static string biosId = string.Empty;
+		private static bool boardSerialRead = false;
+		private static string boardSerial = string.Empty;
+		private static bool diskSerialRead = false;
+		private static Hashtable diskSerials = new Hashtable();
+		private static string osSerial = string.Empty;
+		private static bool osSerialRead = false;
+		private static string macAddress = string.Empty;
+		private static bool macAddressRead = false;
+		private static string systemUuid = string.Empty;
+		private static bool systemUuidRead = false;
+		private static Hashtable wmiCache = new Hashtable();
+		private static string machineGuid = string.Empty;
+		private static bool machineGuidRead = false;
+		private static string cpuName = string.Empty;
+		private static bool cpuNameRead = false;
+
+		[DllImport("user32.dll", EntryPoint = "EnableWindow")]
+		internal static extern bool EnableWindow(IntPtr window, bool enable);
+
+		[DllImport("kernel32.dll", EntryPoint = "GetModuleFileName", SetLastError = true)]
+		public static extern uint GetModuleFileName([In] IntPtr module, [Out] StringBuilder fileName, [In][MarshalAs(UnmanagedType.U4)] int size);
+
+		[DllImport("kernel32.dll", EntryPoint = "TerminateProcess", CharSet = CharSet.Auto, SetLastError = true)]
+		internal static extern bool TerminateProcess(IntPtr process, int exitCode);
+
+		[DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess", CharSet = CharSet.Ansi, SetLastError = true)]
+		internal static extern IntPtr GetCurrentProcess();
+
+		[DllImport("kernel32", EntryPoint = "GetFileSize", SetLastError = true)]
+		private static extern uint GetFileSize(uint file, IntPtr fileSizeHigh);
+
+		[DllImport("kernel32", EntryPoint = "ReadFile", SetLastError = true)]
+		private static extern uint ReadFile(uint file, byte[] buffer, uint bytesToRead, ref uint bytesRead, IntPtr overlapped);
+
+		[DllImport("kernel32", EntryPoint = "CreateFile", SetLastError = true)]
+		private static extern uint CreateFileHandle(string fileName, uint desiredAccess, uint shareMode, IntPtr securityAttributes, uint creationDisposition, uint flagsAndAttributes, IntPtr templateFile);
+
+		[DllImport("kernel32.dll", EntryPoint = "CreateFile")]
+		private static extern IntPtr CreateFilePointer(string fileName, uint desiredAccess, int shareMode, IntPtr securityAttributes, int creationDisposition, int flagsAndAttributes, IntPtr templateFile);
+
+		[DllImport("kernel32.dll", EntryPoint = "WriteFile", SetLastError = true)]
+		private static extern bool WriteFile(uint file, byte[] buffer, uint bytesToWrite, ref uint bytesWritten, IntPtr overlapped);
+
+		[DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+		private static extern bool CloseHandle(uint handle);
+
+		[DllImport("iphlpapi.dll", EntryPoint = "GetAdaptersInfo", CharSet = CharSet.Ansi)]
+		internal static extern int GetAdaptersInfo(IntPtr adapterInfo, ref long bufferLength);
+
+		private static int ComputeSeed()
+		{
+			return 0;
+		}
+
+		private void OnCheckDoWork(object sender, DoWorkEventArgs e)
+		{
+		}
+
+		private void OnCheckCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+		}
+
+		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+		{
+			return null;
+		}
+
+		internal static void Initialize()
+		{
+		}
+
+		internal static string EncodeValue(string value)
+		{
+			return null;
+		}
+
+		internal static string DecodeValue(string value)
+		{
+			return null;
+		}
+
+		internal static string EncryptText(string value)
+		{
+			return null;
+		}
+
+		internal static string DecryptText(string value)
+		{
+			return null;
+		}
+
+		internal static string GetContextKey(LicenseContext context)
+		{
+			return null;
+		}
+
+		internal void Seed(int seed)
+		{
+		}
+
+		internal int NextInt()
+		{
+			return 0;
+		}
+
+		internal int NextInt(int maxValue)
+		{
+			return 0;
+		}
+
+		internal int NextInt(int minValue, int maxValue)
+		{
+			return 0;
+		}
+
+		private int NextInRange(int minValue, int maxValue)
+		{
+			return 0;
+		}
+
+		internal double NextDouble()
+		{
+			return 0;
+		}
+
+		internal void NextBytes(byte[] buffer)
+		{
+		}
+
+		internal uint NextUInt()
+		{
+			return 0u;
+		}
+
+		internal int NextPositiveInt()
+		{
+			return 0;
+		}
+
+		internal bool NextBool()
+		{
+			return true;
+		}
+
+		private void GenerateBlock()
+		{
+		}
+
+		private static void OnCheckTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
+		{
+		}
+
+		private static bool CompareBytes(byte[] first, byte[] second, int firstOffset, int secondOffset, int count)
+		{
+			return true;
+		}
+
+		private static void StartOnlineCheck(ContextInfo contextInfo)
+		{
+		}
+
+		private static void StartServerCheck(ContextInfo contextInfo)
+		{
+		}
+
+		internal static bool ValidateLicense(byte[] license, byte[] privateKey, byte[] vector, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent)
+		{
+			return true;
+		}
+
+		private static void OnApplicationExit(object sender, EventArgs e)
+		{
+		}
+
+		internal static bool ValidateLicenseOnline(byte[] license, byte[] privateKey, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent, bool isOfflineActivated, out string message, SecurityMode securityMode, NetworkCredential credential)
+		{
+			message = null;
+			return true;
+		}
+
+		private static void OnActivationDoWork(object sender, DoWorkEventArgs e)
+		{
+		}
+
+		internal static void SetLicensed(bool licensed)
+		{
+		}
+
+		private static void ScanDrives()
+		{
+		}
+
+		internal static bool ReadModuleFlags(int moduleId, ContextInfo contextInfo, ref bool flag1, ref bool flag2, ref bool flag3, ref bool flag4, ref bool flag5, ref bool flag6)
+		{
+			return true;
+		}
+
+		internal static void LoadSecurityInfo(ref SecurityInfo securityInfo, string license, bool silent)
+		{
+		}
+
+		internal static void LoadSecurityInfoFromFile(ref SecurityInfo securityInfo, string license, string path)
+		{
+		}
+
+		internal static void LoadSecurityInfoForType(ref SecurityInfo securityInfo, Type type, string license)
+		{
+		}
+
+		internal static List<DriveInfo> GetRemovableDrives()
+		{
+			return null;
+		}
+
+		internal static bool IsDriveAvailable(object drive)
+		{
+			return true;
+		}
+
+		internal static bool IsLicenseDrive(DriveInfo drive)
+		{
+			return true;
+		}
+
+		private static void ReadLicenseFile(string path, string fileName, int productCode, ref SecurityInfo securityInfo)
+		{
+		}
+
+		internal static void ReadSecurityInfo(ref SecurityInfo securityInfo, string license, bool silent)
+		{
+		}
+
+		internal static void ReadSecurityInfoFromPath(ref SecurityInfo securityInfo, string license, string path)
+		{
+		}
+
+		internal static void ReadSecurityInfoForType(ref SecurityInfo securityInfo, Type type, bool silent, string license)
+		{
+		}
+
+		private static void WriteLicenseFile(string path, string fileName, string content, int productCode)
+		{
+		}
+
+		internal License GetLicenseCore(LicenseContext context, Type type, object instance, bool allowExceptions, bool checkServer, bool checkOnline, bool checkDrives, string licenseKey, string licenseFile, byte[] licenseData, bool silent, bool isService, bool isDesignTime)
+		{
+			return null;
+		}
+
+		private string GetLicenseFileName(Assembly assembly, Type type)
+		{
+			return null;
+		}
+
+		internal static void ShowMessage(string message)
+		{
+		}
+
+		internal static void ShowError(string message)
+		{
+		}
+
+		private static string GetMachineId()
+		{
+			return null;
+		}
+
+		internal static string GetMachineIdFor(string value)
+		{
+			return null;
+		}
+
+		internal static string BuildHardwareId(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
+		{
+			return null;
+		}
+
+		internal static string GetProcessorId()
+		{
+			return null;
+		}
+
+		internal static string GetBiosId()
+		{
+			return null;
+		}
+
+		internal static string BuildHardwareKey(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume)
+		{
+			return null;
+		}
+
+		internal static string BuildHardwareKeyV2(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
+		{
+			return null;
+		}
+
+		internal static string BuildHardwareKeyFor(string value, bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume)
+		{
+			return null;
+		}
+
+		internal static string BuildHardwareKeyV3(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
+		{
+			return null;
+		}
+
+		internal static string FormatHardwareId(string value)
+		{
+			return null;
+		}
+
+		internal static string GetMacAddress(bool firstOnly)
+		{
+			return null;
+		}
+
+		internal static string GetVolumeSerial()
+		{
+			return null;
+		}
+
+		internal static uint ComputeChecksum(string first, string second, string third)
+		{
+			return 0u;
+		}
+
+		internal static string CombineValues(string first, string second)
+		{
+			return null;
+		}
+
+		internal static LicenseRsa CreateRsa(string keyXml, int keySize)
+		{
+			return null;
+		}
+
+		internal static bool VerifySignature(LicenseRsa rsa, byte[] data, byte[] signature)
+		{
+			return true;
+		}
+
+		internal static byte[] HexToBytes(string hex)
+		{
+			return null;
+		}
+
+		public static void SaveBytes(string path, byte[] data)
+		{
+		}
+
+		private static string ReadWmiValue(string className, string propertyName)
+		{
+			return null;
+		}
+
+		private static uint ComputeHash(string first, string second, string third)
+		{
+			return 0u;
+		}
+
+		private static string GetBoardSerial()
+		{
+			return null;
+		}
+
+		private static string GetDiskSerial()
+		{
+			return null;
+		}
+
+		private static string GetOsSerial()
+		{
+			return null;
+		}
+
+		internal static bool IsValidId(string value)
+		{
+			return true;
+		}
+
+		private static string GetCpuName()
+		{
+			return null;
+		}
+
+		internal static string QueryWmi(string className, string propertyName)
+		{
+			return null;
+		}
+
+		internal static string GetPropertyValue(ManagementObjectCollection objects, string propertyName)
+		{
+			return null;
+		}
+
+		internal static ManagementObjectCollection RunWmiQuery(string query)
+		{
+			return null;
+		}
+
+		private static string GetSystemUuid()
+		{
+			return null;
+		}
+
+		private static string GetMachineGuid()
+		{
+			return null;
+		}
+
+		private static string GetDiskSignature()
+		{
+			return null;
+		}
+
+		internal static bool IsVirtualId(string value)
+		{
+			return true;
+		}
+
+		private static string GetNetworkId()
+		{
+			return null;
+		}
+
+		private static string GetUserSid()
+		{
+			return null;
+		}
+
+		internal static string GetHardwareSummary()
+		{
+			return null;
+		}
+
+		internal class Messages
+		{
+			internal static string Message1;
+			internal static string Message2;
+			internal static string Message3;
+			internal static string Message4;
+			internal static string Message5;
+			internal static string Message6;
+			internal static string Message7;
+			internal static string Message8;
+			internal static string Message9;
+			internal static string Message10;
+			internal static string Message11;
+			internal static string Message12;
+			internal static string Message13;
+			internal static string Message14;
+			internal static string Message15;
+			internal static string Message16;
+			internal static string Message17;
+			internal static string Message18;
+			internal static string Message19;
+			internal static string Message20;
+			internal static string Message21;
+			internal static string Message22;
+			internal static string Message23;
+			internal static string Message24;
+			internal static string Message25;
+			internal static string Message26;
+			internal static string Message27;
+			internal static string Message28;
+			internal static string Message29;
+			internal static string Message30;
+			internal static string Message31;
+			internal static string Message32;
+			internal static string Message33;
+			internal static string Message34;
+			internal static string Message35;
+			internal static string Message36;
+			internal static string Message37;
+			internal static string Message38;
+			internal static string Message39;
+			internal static string Message40;
+			internal static string Message41;
+
+			static Messages()
+			{
+				Message1 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52124);
+				Message2 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52128);
+				Message3 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52132);
+				Message4 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52136);
+				Message5 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52140);
+				Message6 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52144);
+				Message7 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52148);
+				Message8 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52152);
+				Message9 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52156);
+				Message10 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52160);
+				Message11 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52164);
+				Message12 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52168);
+				Message13 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52172);
+				Message14 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52176);
+				Message15 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52180);
+				Message16 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52184);
+				Message17 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52188);
+				Message18 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52192);
+				Message19 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52196);
+				Message20 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52200);
+				Message21 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52204);
+				Message22 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52208);
+				Message23 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52212);
+				Message24 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52216);
+				Message25 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52220);
+				Message26 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52224);
+				Message27 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52228);
+				Message28 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(9628);
+				Message29 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52232);
+				Message30 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(15992);
+				Message31 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(43724);
+				Message32 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52236);
+				Message33 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(9080);
+				Message34 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52240);
+				Message35 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52244);
+				Message36 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(30392);
+				Message37 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(9052);
+				Message38 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(9060);
+				Message39 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(34208);
+				Message40 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(52248);
+				Message41 = DJONBJGKFBMHIINDNKALBOBJFIMEEJJIBJMA.JFAPANBDMFNIMDDBPFHCFKOMCCLLGBFGBNMH.KMGONFLBEHGMHKGKEPBKKPPDADEENGIKDIAF(2276);
+			}
+		}
+
+		internal class SecurityInfo
+		{
+			internal DateTime IssueDate;
+			internal DateTime ExpiryDate;
+			internal DateTime LastRunDate;
+			internal int ProductCode;
+			internal int UserCount;
+			internal int DeviceCount;
+			internal ulong SerialNumber;
+			internal int Edition;
+			internal string CustomerName;
+			internal bool IsOffline;
+			internal string HardwareId;
+			internal string LicenseText;
+			private string rawXml;
+
+			internal bool Load(string licenseString, byte[] privateKey, byte[] vector)
+			{
+				return true;
+			}
+
+			internal bool LoadDefault(string licenseString)
+			{
+				return true;
+			}
+
+			internal int GetProductCode(string licenseString)
+			{
+				return 0;
+			}
+
+			internal ulong GetSerialNumber(string licenseString)
+			{
+				return 0uL;
+			}
+
+			internal DateTime GetExpiryDate(string licenseString)
+			{
+				return new DateTime(1, 1, 1);
+			}
+
+			internal string BuildRequest(byte[] privateKey, byte[] vector)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void ApplyLicense(string licenseString)
+			{
+			}
+
+			internal void SetHostName(object hostName)
+			{
+			}
+		}
+
+		internal class ContextInfo
+		{
+			internal string ProductName;
+			internal ArrayList Modules;
+			internal bool IsLicensed;
+			internal bool IsTrial;
+			internal bool IsExpired;
+			internal bool IsActivated;
+			internal bool IsOnline;
+			internal string CompanyName;
+			internal string Version;
+			internal bool AllowVirtualMachine;
+			internal bool AllowRemoteDesktop;
+			internal bool CheckProcessor;
+			internal bool CheckBios;
+			internal bool CheckBoard;
+			internal bool CheckDisk;
+			internal bool CheckMac;
+			internal bool CheckVolume;
+			internal bool CheckOs;
+			internal string ServerAddress;
+			internal bool UseServer;
+			internal bool UseUsbKey;
+			internal bool UseNetworkLock;
+			internal string NetworkLockName;
+			internal bool UseDateLimit;
+			internal int OfflineActivation;
+			internal string ActivationCode;
+			internal int DaysLimit;
+			internal int DaysUsed;
+			internal bool UseExecutionLimit;
+			internal bool UseInstanceLimit;
+			internal int ExecutionsLimit;
+			internal bool UseExpiryDate;
+			internal DateTime ExpiryDate;
+			internal bool UseRuntimeLimit;
+			internal int RuntimeLimit;
+			internal bool UseGlobalTimeLimit;
+			internal int GlobalTimeLimit;
+			internal bool UseInstances;
+			internal int InstancesLimit;
+			internal bool UseUsers;
+			internal int UsersLimit;
+			internal bool Feature1;
+			internal bool Feature2;
+			internal bool Feature3;
+			internal bool Feature4;
+			internal bool Feature5;
+			internal bool Feature6;
+			internal bool Feature7;
+			internal bool Feature8;
+			internal bool Feature9;
+			internal bool Feature10;
+			internal bool Feature11;
+			internal bool Feature12;
+			internal bool Feature13;
+			internal bool Feature14;
+			internal bool Feature15;
+			internal bool Feature16;
+			internal bool Feature17;
+			internal string CustomValue1;
+			internal string CustomValue2;
+			internal string CustomValue3;
+			internal string CustomValue4;
+			internal string CustomValue5;
+			internal string CustomValue6;
+			internal string CustomValue7;
+			internal string CustomValue8;
+			internal string CustomValue9;
+			internal string CustomValue10;
+			internal string CustomValue11;
+			internal bool IsRegistered;
+			internal int ProductCode;
+			internal string RegisteredName;
+			internal string RegisteredCompany;
+			internal Hashtable Properties;
+			internal static LicenseRsa Rsa = null;
+
+			internal bool CheckHostBinding(byte[] licenseString)
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static byte[] ReadToken(ref int position, byte[] data)
+			{
+				return null;
+			}
+
+			internal static bool MatchesKey(byte[] privateKey)
+			{
+				return true;
+			}
+
+			internal bool MatchesRsaKey(byte[] rsaKey)
+			{
+				return true;
+			}
+
+			internal bool Load(string licenseString)
+			{
+				return true;
+			}
+
+			internal int GetProductCode(string licenseString)
+			{
+				return 0;
+			}
+
+			internal string GetRegisteredName(string licenseString)
+			{
+				return null;
+			}
+
+			internal DateTime GetExpiryDate(string licenseString)
+			{
+				return default(DateTime);
+			}
+		}
+
+		internal class LicenseCipher
+		{
+			private object state;
+
+			internal LicenseCipher(string licenseString)
+			{
+			}
+
+			public byte[] Decrypt(byte[] data)
+			{
+				return null;
+			}
+		}
+
+		[WebServiceBinding(Name = "ActivationServiceSoap", Namespace = "http://tempuri.org/")]
+		[DebuggerStepThrough]
+		[DesignerCategory("code")]
+		[GeneratedCode("wsdl", "2.0.50727.42")]
+		internal class ActivationService : SoapHttpClientProtocol
+		{
+			private SendOrPostCallback activateOperationCompleted;
+
+			private FBJEGDADOLKAHKDCOBCJDJOONFADOIJCNEME activateCompletedHandler;
+
+			public ActivationService(string url)
+			{
+			}
+
+			public event FBJEGDADOLKAHKDCOBCJDJOONFADOIJCNEME ActivateCompleted
+			{
+				add
+				{
+				}
+				remove
+				{
+				}
+			}
+
+			[SoapDocumentMethod("http://tempuri.org/Activate", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+			[return: XmlElement(DataType = "base64Binary")]
+			public byte[] Activate([XmlElement(DataType = "base64Binary")] byte[] license)
+			{
+				return null;
+			}
+
+			public IAsyncResult BeginActivate(byte[] license, AsyncCallback callback, object asyncState)
+			{
+				return null;
+			}
+
+			public byte[] EndActivate(IAsyncResult asyncResult)
+			{
+				return null;
+			}
+
+			public void ActivateAsync(byte[] license)
+			{
+			}
+
+			public void ActivateAsync(byte[] license, object userState)
+			{
+			}
+
+			private void OnActivateOperationCompleted(object arg)
+			{
+			}
+
+			public new void CancelAsync(object userState)
+			{
+			}
+		}
+
+		[DesignerCategory("code")]
+		[DebuggerStepThrough]
+		[GeneratedCode("wsdl", "2.0.50727.42")]
+		internal partial class ActivateCompletedEventArgs : AsyncCompletedEventArgs
+		{
+			private object[] results;
+
+			public byte[] Result
+			{
+				get
+				{
+					return null;
+				}
+			}
+		}
+
+		private class LicenseWatchdog
+		{
+			internal static Timer Timer = null;
+
+			private static bool isRunning = false;
+
+			private static object syncRoot = new object();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void OnTick(object state)
+			{
+			}
+
+			public static void Start()
+			{
+			}
+		}
+
+		internal class OnlineCheck
+		{
+			internal static OnlineCheck Instance;
+
+			internal Timer Timer;
+
+			private ulong serialNumber;
+
+			private byte[] signatureData;
+
+			private int productCode;
+
+			private string fullName;
+
+			private DateTime startTime;
+
+			private Guid computerId;
+
+			private int offlineActivated;
+
+			private ContextInfo contextInfo = null;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void Start(ContextInfo contextInfos)
+			{
+			}
+
+			public OnlineCheck(ulong serialNumber, byte[] signatureData, Guid compId, int productCode, string fullName, int isOfflineActivated, ContextInfo contextInfos)
+			{
+				this.serialNumber = serialNumber;
+				this.signatureData = signatureData;
+				offlineActivated = isOfflineActivated;
+				computerId = compId;
+				this.productCode = productCode;
+				this.fullName = fullName;
+				contextInfo = contextInfos;
+			}
+
+			public void Begin()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void QueueCheck()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void RunCheck(object state)
+			{
+			}
+		}
+
+		internal class ServerSession
+		{
+			private static Dictionary<string, ServerSession> sessions = new Dictionary<string, ServerSession>();
+
+			internal Timer Timer;
+
+			private ulong serialNumber;
+
+			private byte[] signatureData;
+
+			private int offlineActivated;
+
+			private string fullName;
+
+			private DateTime startTime;
+
+			private Guid computerId;
+
+			private int productCode;
+
+			private hKbV0NIkrxmjDtgaD7cJbeLP communicator;
+
+			private ContextInfo contextInfo;
+
+			private ChannelFactory<hKbV0NIkrxmjDtgaD7cJbeLP> channelFactory;
+
+			internal NetTcpBinding Binding;
+
+			internal NetworkCredential Credential;
+
+			internal string ServerAddress;
+
+			internal string EndpointName;
+
+			private bool isClosed;
+
+			private static void Open(ContextInfo contextInfo)
+			{
+			}
+
+			internal static void CloseAll()
+			{
+			}
+
+			internal static void Close(string key)
+			{
+			}
+
+			internal static int GetSessionCount()
+			{
+				return 0;
+			}
+
+			internal static void RefreshAll()
+			{
+			}
+
+			internal static void Refresh(string key)
+			{
+			}
+
+			internal static void Reset()
+			{
+			}
+
+			internal static void Register(string key, ServerSession session)
+			{
+			}
+
+			public ServerSession(ulong serialNumber, byte[] signatureData, Guid compId, int productCode, string fullName, int isOfflineActivated, ContextInfo contextInfos, hKbV0NIkrxmjDtgaD7cJbeLP communicator, ChannelFactory<hKbV0NIkrxmjDtgaD7cJbeLP> factory)
+			{
+				if (communicator != null)
+				{
+					channelFactory = factory;
+					this.communicator = communicator;
+				}
+				this.serialNumber = serialNumber;
+				this.signatureData = signatureData;
+				offlineActivated = isOfflineActivated;
+				computerId = compId;
+			}
+
+			public void Begin()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void QueueCheck()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void RunCheck()
+			{
+			}
+
+			internal static void OnFaulted(object sender)
+			{
+			}
+
+			internal static void OnMessage(object sender, string message)
+			{
+			}
+
+			internal void ExecuteCheck(object state)
+			{
+			}
+		}
+
+		internal class CheckCounter
+		{
+			internal int Attempts;
+
+			internal int Failures;
+		}
+
+		private class AssemblyCheck
+		{
+			internal static AssemblyCheck Instance;
+
+			internal Timer Timer;
+
+			internal CheckCounter Counter;
+
+			private bool isRunning;
+
+			private ContextInfo contextInfo;
+
+			private Assembly assembly;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public AssemblyCheck(ContextInfo contextInfos, Assembly assembly)
+			{
+				contextInfo = contextInfos;
+				Counter = new CheckCounter();
+				this.assembly = assembly;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void Start()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void OnTick(object state)
+			{
+			}
+		}
+
+		private class IntegrityCheck
+		{
+			internal static Timer Timer = null;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void OnTick(object stateInfo)
+			{
+			}
+		}
+
+		internal class TypeCheck
+		{
+			internal static TypeCheck Instance;
+
+			internal Timer Timer;
+
+			internal CheckCounter Counter;
+
+			private bool isRunning;
+
+			private ContextInfo contextInfo;
+
+			internal SecurityInfo SecurityInfo;
+
+			private Type type;
+
+			private byte[] privateKey;
+
+			private byte[] vector;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public TypeCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void Start()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void OnTick(object state)
+			{
+			}
+		}
+
+		internal class ModuleCheck
+		{
+			internal static ModuleCheck Instance;
+
+			internal Timer Timer;
+
+			private ContextInfo contextInfo;
+
+			internal SecurityInfo SecurityInfo;
+
+			internal CheckCounter Counter;
+
+			private bool isRunning;
+
+			private Type type;
+
+			private byte[] privateKey;
+
+			private byte[] vector;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public ModuleCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void Start()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void OnTick(object state)
+			{
+			}
+		}
+
+		internal class ExpiryCheck
+		{
+			internal static ExpiryCheck Instance;
+
+			internal Timer Timer;
+
+			private ContextInfo contextInfo;
+
+			internal SecurityInfo SecurityInfo;
+
+			internal CheckCounter Counter;
+
+			private bool isRunning;
+
+			private Type type;
+
+			private byte[] privateKey;
+
+			private byte[] vector;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void Start()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public ExpiryCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal void OnTick(object state)
+			{
+			}
+		}
+
+		[LicenseProvider(typeof(AppLicenseProvider))]
+		private class LicensedComponent
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void Validate()
+			{
+			}
+		}
+
+		internal class AppLicense : License
+		{
+			private object data;
+
+			private string licenseKey;
+
+			internal object Tag;
+
+			public override string LicenseKey
+			{
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				get
+				{
+					return null;
+				}
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public AppLicense(object owner, string key)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override void Dispose()
+			{
+			}
+		}
+
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+		internal struct AdapterInfo
+		{
+			public IntPtr Next;
+
+			public int ComboIndex;
+
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+			public string AdapterName;
+
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 132)]
+			public string Description;
+
+			public uint AddressLength;
+
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+			public byte[] Address;
+
+			public int Index;
+
+			public uint Type;
+
+			public uint DhcpEnabled;
+
+			public IntPtr CurrentIpAddress;
+
+			public AddressString IpAddressList;
+
+			public AddressString GatewayList;
+
+			public AddressString DhcpServer;
+
+			public bool HaveWins;
+
+			public AddressString PrimaryWinsServer;
+
+			public AddressString SecondaryWinsServer;
+
+			public int LeaseObtained;
+
+			public int LeaseExpires;
+		}
+
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+		internal struct AddressString
+		{
+			public IntPtr Next;
+
+			public IpAddressText IpAddress;
+
+			public IpAddressText IpMask;
+
+			public int Context;
+		}
+
+		internal struct IpAddressText
+		{
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+			public string Value;
+		}
+
+		internal class LicenseRsa : RSA
+		{
+			private const int KeyTypePublic = 1;
+
+			private const int KeyTypePrivate = 2;
+
+			internal static byte[] DigestInfoPrefix = new byte[] { 48, 32, 48, 12, 6, 8, 42, 134, 72, 134, 247, 13, 2, 0, 5, 0, 4, 16 };
+
+			internal int KeyType;
+
+			internal BigNumber Modulus;
+
+			internal BigNumber Exponent;
+
+			internal BigNumber D;
+
+			internal BigNumber P;
+
+			internal BigNumber Q;
+
+			internal BigNumber DP;
+
+			internal BigNumber DQ;
+
+			internal BigNumber InverseQ;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public LicenseRsa()
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public LicenseRsa(int size)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override void FromXmlString(string xmlString)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override void ImportParameters(RSAParameters parameters)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override RSAParameters ExportParameters(bool includePrivateParameters)
+			{
+				return default(RSAParameters);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public byte[] DecryptSignature(byte[] data)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public byte[] EncodeHash(byte[] data)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool VerifyHash(byte[] rgbHash, byte[] rgbSignature)
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool VerifyHashLegacy(byte[] rgbHash, byte[] rgbSignature)
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override byte[] EncryptValue(byte[] rgb)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override byte[] DecryptValue(byte[] rgb)
+			{
+				return null;
+			}
+
+			public override string KeyExchangeAlgorithm
+			{
+				get
+				{
+					return null;
+				}
+			}
+
+			public override string SignatureAlgorithm
+			{
+				get
+				{
+					return null;
+				}
+			}
+
+			public override int KeySize
+			{
+				get
+				{
+					return 0;
+				}
+				set
+				{
+				}
+			}
+
+			protected override void Dispose(bool disposing)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private bool CompareRange(byte[] source, int sourceOffset, byte[] target, int startOffset, int endOffset)
+			{
+				return true;
+			}
+
+			internal byte[] Unpad(byte[] data, int offset)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private bool ReadElement(XmlReader reader, string name, string ns, ref BigNumber value)
+			{
+				return true;
+			}
+		}
+
+		internal partial class BigNumber
+		{
+			private uint length;
+
+			private uint[] data;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ sign, uint length)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(BigNumber bi)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(BigNumber bi, uint length)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(byte[] inData)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(uint ul)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public BigNumber(ulong ul)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static implicit operator BigNumber(uint value)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static implicit operator BigNumber(int value)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static implicit operator BigNumber(ulong value)
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static BigNumber operator +(BigNumber bi1, BigNumber bi2)
+			{
+				return null;
+			}
+
+			public static BigNumber operator -(BigNumber bi1, BigNumber bi2)
+			{
+				return null;
+			}
+
+			public static int operator %(BigNumber bi, int divisor)
+			{
+				return 0;
+			}
+
+			public static uint operator %(BigNumber bi, uint divisor)
+			{
+				return 0u;
+			}
+
+			public static BigNumber operator %(BigNumber bi1, BigNumber bi2)
+			{
+				return null;
+			}
+
+			public static BigNumber operator /(BigNumber bi, int divisor)
+			{
+				return null;
+			}
+
+			public static BigNumber operator /(BigNumber bi1, BigNumber bi2)
+			{
+				return null;
+			}
+
+			public static BigNumber operator *(BigNumber bi1, BigNumber bi2)
+			{
+				return null;
+			}
+
+			public static BigNumber operator *(BigNumber bi, int factor)
+			{
+				return null;
+			}
+
+			public static BigNumber operator <<(BigNumber bi, int shift)
+			{
+				return null;
+			}
+
+			public static BigNumber operator >>(BigNumber bi, int shift)
+			{
+				return null;
+			}
+
+			public int BitCount()
+			{
+				return 0;
+			}
+
+			public bool TestBit(int index)
+			{
+				return true;
+			}
+
+			public byte[] GetBytes()
+			{
+				return null;
+			}
+
+			public byte[] ToByteArray()
+			{
+				return null;
+			}
+
+			public static bool operator ==(BigNumber bi, uint value)
+			{
+				return true;
+			}
+
+			public static bool operator !=(BigNumber bi, uint value)
+			{
+				return true;
+			}
+
+			public static bool operator ==(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			public static bool operator !=(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			public static bool operator >(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			public static bool operator <(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			public static bool operator >=(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			public static bool operator <=(BigNumber bi1, BigNumber bi2)
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ CompareWith(BigNumber other)
+			{
+				return default(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ);
+			}
+
+			private void Normalize()
+			{
+			}
+
+			public override int GetHashCode()
+			{
+				return 0;
+			}
+
+			public override bool Equals(object obj)
+			{
+				return true;
+			}
+
+			public BigNumber ModInverse(BigNumber modulus)
+			{
+				return null;
+			}
+
+			public BigNumber ModPow(BigNumber exponent, BigNumber modulus)
+			{
+				return null;
+			}
+
+			private sealed class Reducer
+			{
+				private BigNumber modulus;
+
+				private BigNumber constant;
+
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				public Reducer(BigNumber modulus)
+				{
+				}
+
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				public void SetModulus(BigNumber value)
+				{
+				}
+
+				public BigNumber Reduce(BigNumber value, BigNumber other)
+				{
+					return null;
+				}
+
+				public BigNumber Multiply(BigNumber value, BigNumber other)
+				{
+					return null;
+				}
+
+				public BigNumber Add(BigNumber value, BigNumber other)
+				{
+					return null;
+				}
+
+				public BigNumber Power(uint exponent, BigNumber value)
+				{
+					return null;
+				}
+			}
+
+			private sealed class Arithmetic
+			{
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				public static BigNumber Add(BigNumber first, BigNumber second)
+				{
+					return null;
+				}
+
+				public static BigNumber Subtract(BigNumber first, BigNumber second)
+				{
+					return null;
+				}
+
+				public static void AddInPlace(BigNumber target, BigNumber value)
+				{
+				}
+
+				public static void SubtractInPlace(BigNumber target, BigNumber value)
+				{
+				}
+
+				public static NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ Compare(BigNumber first, BigNumber second)
+				{
+					return default(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ);
+				}
+
+				public static uint DivideByWord(BigNumber value, uint divisor)
+				{
+					return 0u;
+				}
+
+				public static uint ModuloByWord(BigNumber value, uint divisor)
+				{
+					return 0u;
+				}
+
+				public static BigNumber DivideWord(BigNumber value, uint divisor)
+				{
+					return null;
+				}
+
+				public static BigNumber[] DivRemWord(BigNumber value, uint divisor)
+				{
+					return null;
+				}
+
+				public static BigNumber[] DivRem(BigNumber value, BigNumber divisor)
+				{
+					return null;
+				}
+
+				public static BigNumber ShiftLeft(BigNumber value, int shift)
+				{
+					return null;
+				}
+
+				public static BigNumber ShiftRight(BigNumber value, int shift)
+				{
+					return null;
+				}
+
+				public static BigNumber MultiplyWord(BigNumber value, uint factor)
+				{
+					return null;
+				}
+
+				public static void MultiplyArrays(uint[] first, uint firstOffset, uint firstLength, uint[] second, uint secondOffset, uint secondLength, uint[] result, uint resultOffset)
+				{
+				}
+
+				public static void MultiplyLow(uint[] first, int firstOffset, int firstLength, uint[] second, int secondOffset, int secondLength, uint[] result, int resultOffset, int resultLength)
+				{
+				}
+
+				public static BigNumber Multiply(BigNumber first, BigNumber second)
+				{
+					return null;
+				}
+
+				public static uint ModWord(BigNumber value, uint divisor)
+				{
+					return 0u;
+				}
+
+				public static BigNumber Gcd(BigNumber first, BigNumber second)
+				{
+					return null;
+				}
+			}
+		}
+	}
+}
