@@ -1,0 +1,21 @@
+namespace TalriNex.LicensingHelper
+{
+	internal static class IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG
+	{
+		// The state a licence check ends in.
+		internal enum MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ
+		{
+			None,
+			Valid,
+			NotFound,
+			Invalid,
+			WrongProduct,
+			WrongHardware,
+			VirtualMachine,
+			Expired,
+			DateChanged,
+			LimitReached,
+			Refused
+		}
+	}
+}
