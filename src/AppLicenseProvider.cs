@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Management;
 using System.Net;
+using System.Numerics;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -132,7 +133,7 @@ namespace TalriNex.LicensingHelper
 
 		private static int ComputeSeed()
 		{
-			return 0;
+			return Environment.TickCount ^ (int)DateTime.Now.Ticks;
 		}
 
 		private void OnCheckDoWork(object sender, DoWorkEventArgs e)
@@ -154,22 +155,45 @@ namespace TalriNex.LicensingHelper
 
 		internal static string EncodeValue(string value)
 		{
-			return null;
+			byte[] data = Encoding.UTF8.GetBytes(value);
+			for (int i = 0; i < data.Length; i++)
+			{
+				data[i] ^= EncryptionKey[i % EncryptionKey.Length];
+			}
+			return BitConverter.ToString(data).Replace("-", string.Empty);
 		}
 
 		internal static string DecodeValue(string value)
 		{
-			return null;
+			byte[] data = HexToBytes(value);
+			for (int i = 0; i < data.Length; i++)
+			{
+				data[i] ^= EncryptionKey[i % EncryptionKey.Length];
+			}
+			return Encoding.UTF8.GetString(data);
 		}
 
 		internal static string EncryptText(string value)
 		{
-			return null;
+			byte[] data = Encoding.UTF8.GetBytes(value);
+			return Convert.ToBase64String(Aes.Create().CreateEncryptor(EncryptionKey, EncryptionVector).TransformFinalBlock(data, 0, data.Length));
 		}
 
 		internal static string DecryptText(string value)
 		{
-			return null;
+			try
+			{
+				byte[] data = Convert.FromBase64String(value);
+				return Encoding.UTF8.GetString(Aes.Create().CreateDecryptor(EncryptionKey, EncryptionVector).TransformFinalBlock(data, 0, data.Length));
+			}
+			catch (FormatException)
+			{
+				return null;
+			}
+			catch (CryptographicException)
+			{
+				return null;
+			}
 		}
 
 		internal static string GetContextKey(LicenseContext context)
@@ -179,54 +203,83 @@ namespace TalriNex.LicensingHelper
 
 		internal void Seed(int seed)
 		{
+			randomStateA = (uint)seed;
+			randomStateB = HeaderMagic;
+			randomStateC = HostBoundMarker;
+			randomStateD = TrailerMagic;
+			randomIndex = 0u;
 		}
 
 		internal int NextInt()
 		{
-			return 0;
+			int value = NextPositiveInt();
+			while (value == int.MaxValue)
+			{
+				value = NextPositiveInt();
+			}
+			return value;
 		}
 
 		internal int NextInt(int maxValue)
 		{
-			return 0;
+			return (int)(NextDouble() * maxValue);
 		}
 
 		internal int NextInt(int minValue, int maxValue)
 		{
-			return 0;
+			return NextInRange(minValue, maxValue);
 		}
 
 		private int NextInRange(int minValue, int maxValue)
 		{
-			return 0;
+			return (int)(minValue + (long)(NextUInt() * InverseUInt32 * ((long)maxValue - minValue)));
 		}
 
 		internal double NextDouble()
 		{
-			return 0;
+			return InverseInt31 * NextPositiveInt();
 		}
 
 		internal void NextBytes(byte[] buffer)
 		{
+			for (int i = 0; i < buffer.Length; i++)
+			{
+				buffer[i] = (byte)NextUInt();
+			}
 		}
 
 		internal uint NextUInt()
 		{
-			return 0u;
+			GenerateBlock();
+			return randomStateD;
 		}
 
 		internal int NextPositiveInt()
 		{
-			return 0;
+			return (int)(NextUInt() & 2147483647u);
 		}
 
 		internal bool NextBool()
 		{
-			return true;
+			if (randomIndex < 2u)
+			{
+				randomStateE = NextUInt();
+				randomIndex = Bit31;
+			}
+			else
+			{
+				randomIndex >>= 1;
+			}
+			return (randomStateE & randomIndex) != 0u;
 		}
 
 		private void GenerateBlock()
 		{
+			uint mixed = randomStateA ^ (randomStateA << 11);
+			randomStateA = randomStateB;
+			randomStateB = randomStateC;
+			randomStateC = randomStateD;
+			randomStateD = randomStateD ^ (randomStateD >> 19) ^ mixed ^ (mixed >> 8);
 		}
 
 		private static void OnCheckTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -235,6 +288,17 @@ namespace TalriNex.LicensingHelper
 
 		private static bool CompareBytes(byte[] first, byte[] second, int firstOffset, int secondOffset, int count)
 		{
+			if (first.Length < firstOffset + count || second.Length < secondOffset + count)
+			{
+				return false;
+			}
+			for (int i = 0; i < count; i++)
+			{
+				if (first[firstOffset + i] != second[secondOffset + i])
+				{
+					return false;
+				}
+			}
 			return true;
 		}
 
@@ -415,21 +479,36 @@ namespace TalriNex.LicensingHelper
 
 		internal static LicenseRsa CreateRsa(string keyXml, int keySize)
 		{
-			return null;
+			LicenseRsa rsa = new LicenseRsa(keySize);
+			try
+			{
+				rsa.FromXmlString(keyXml);
+				return rsa;
+			}
+			catch (Exception)
+			{
+				return null;
+			}
 		}
 
 		internal static bool VerifySignature(LicenseRsa rsa, byte[] data, byte[] signature)
 		{
-			return true;
+			return rsa != null && rsa.VerifyHash(MD5.Create().ComputeHash(data), signature);
 		}
 
 		internal static byte[] HexToBytes(string hex)
 		{
-			return null;
+			byte[] data = new byte[hex.Length / 2];
+			for (int i = 0; i < data.Length; i++)
+			{
+				data[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+			}
+			return data;
 		}
 
 		public static void SaveBytes(string path, byte[] data)
 		{
+			File.WriteAllBytes(path, data);
 		}
 
 		private static string ReadWmiValue(string className, string propertyName)
@@ -789,11 +868,15 @@ namespace TalriNex.LicensingHelper
 
 			internal LicenseCipher(string licenseString)
 			{
+				Aes aes = Aes.Create();
+				aes.Key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(licenseString));
+				aes.IV = EncryptionVector;
+				state = aes;
 			}
 
 			public byte[] Decrypt(byte[] data)
 			{
-				return null;
+				return ((Aes)state).CreateDecryptor().TransformFinalBlock(data, 0, data.Length);
 			}
 		}
 
@@ -1336,70 +1419,98 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public LicenseRsa()
 			{
+				KeySizeValue = 1024;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public LicenseRsa(int size)
 			{
+				KeySizeValue = size;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void FromXmlString(string xmlString)
 			{
+				XmlReader reader = XmlReader.Create(new StringReader(xmlString));
+				if (!ReadElement(reader, "Modulus", string.Empty, ref Modulus) || !ReadElement(reader, "Exponent", string.Empty, ref Exponent))
+				{
+					throw new CryptographicException();
+				}
+				KeyType = ReadElement(reader, "D", string.Empty, ref D) ? KeyTypePrivate : KeyTypePublic;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void ImportParameters(RSAParameters parameters)
 			{
+				Modulus = new BigNumber(parameters.Modulus);
+				Exponent = new BigNumber(parameters.Exponent);
+				KeyType = KeyTypePublic;
+				if (parameters.D != null)
+				{
+					D = new BigNumber(parameters.D);
+					KeyType = KeyTypePrivate;
+				}
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override RSAParameters ExportParameters(bool includePrivateParameters)
 			{
-				return default(RSAParameters);
+				RSAParameters parameters = new RSAParameters();
+				parameters.Modulus = Modulus.GetBytes();
+				parameters.Exponent = Exponent.GetBytes();
+				if (includePrivateParameters)
+				{
+					parameters.D = D.GetBytes();
+				}
+				return parameters;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public byte[] DecryptSignature(byte[] data)
 			{
-				return null;
+				return EncryptValue(data);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public byte[] EncodeHash(byte[] data)
 			{
-				return null;
+				byte[] encoded = new byte[DigestInfoPrefix.Length + data.Length];
+				DigestInfoPrefix.CopyTo(encoded, 0);
+				encoded[13] = 5;
+				data.CopyTo(encoded, DigestInfoPrefix.Length);
+				return encoded;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool VerifyHash(byte[] rgbHash, byte[] rgbSignature)
 			{
-				return true;
+				return VerifyHashLegacy(EncodeHash(rgbHash), rgbSignature);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool VerifyHashLegacy(byte[] rgbHash, byte[] rgbSignature)
 			{
-				return true;
+				byte[] payload = Unpad(DecryptSignature(rgbSignature), 0);
+				return payload != null && payload.Length == rgbHash.Length && CompareRange(payload, 0, rgbHash, 0, rgbHash.Length);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override byte[] EncryptValue(byte[] rgb)
 			{
-				return null;
+				return new BigNumber(rgb).ModPow(Exponent, Modulus).GetBytes();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override byte[] DecryptValue(byte[] rgb)
 			{
-				return null;
+				return new BigNumber(rgb).ModPow(D, Modulus).GetBytes();
 			}
 
 			public override string KeyExchangeAlgorithm
 			{
 				get
 				{
-					return null;
+					return "RSA-PKCS1-KeyEx";
 				}
 			}
 
@@ -1407,7 +1518,7 @@ namespace TalriNex.LicensingHelper
 			{
 				get
 				{
-					return null;
+					return "http://www.w3.org/2001/04/xmldsig-more#rsa-md5";
 				}
 			}
 
@@ -1415,31 +1526,64 @@ namespace TalriNex.LicensingHelper
 			{
 				get
 				{
-					return 0;
+					return Modulus == null ? KeySizeValue : Modulus.BitCount();
 				}
 				set
 				{
+					KeySizeValue = value;
 				}
 			}
 
 			protected override void Dispose(bool disposing)
 			{
+				Modulus = null;
+				Exponent = null;
+				D = null;
+				base.Dispose(disposing);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private bool CompareRange(byte[] source, int sourceOffset, byte[] target, int startOffset, int endOffset)
 			{
+				for (int i = startOffset; i < endOffset; i++)
+				{
+					if (source[sourceOffset + i - startOffset] != target[i])
+					{
+						return false;
+					}
+				}
 				return true;
 			}
 
 			internal byte[] Unpad(byte[] data, int offset)
 			{
-				return null;
+				int index = offset;
+				if (index >= data.Length || data[index] != 1)
+				{
+					return null;
+				}
+				index++;
+				while (index < data.Length && data[index] == 255)
+				{
+					index++;
+				}
+				if (index >= data.Length || data[index] != 0)
+				{
+					return null;
+				}
+				byte[] payload = new byte[data.Length - index - 1];
+				Array.Copy(data, index + 1, payload, 0, payload.Length);
+				return payload;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private bool ReadElement(XmlReader reader, string name, string ns, ref BigNumber value)
 			{
+				if (!reader.IsStartElement(name, ns) && !reader.ReadToFollowing(name, ns))
+				{
+					return false;
+				}
+				value = new BigNumber(Convert.FromBase64String(reader.ReadElementContentAsString()));
 				return true;
 			}
 		}
@@ -1453,195 +1597,269 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ sign, uint length)
 			{
+				this.length = length;
+				data = new uint[length];
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(BigNumber bi)
 			{
+				length = bi.length;
+				data = (uint[])bi.data.Clone();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(BigNumber bi, uint length)
 			{
+				this.length = bi.length;
+				data = new uint[length];
+				Array.Copy(bi.data, data, bi.length);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(byte[] inData)
 			{
+				length = (uint)(inData.Length + 3) / 4;
+				data = new uint[length];
+				for (int i = 0; i < inData.Length; i++)
+				{
+					data[i / 4] |= (uint)inData[inData.Length - 1 - i] << (8 * (i % 4));
+				}
+				Normalize();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(uint ul)
 			{
+				length = 1;
+				data = new uint[] { ul };
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BigNumber(ulong ul)
 			{
+				length = 2;
+				data = new uint[] { (uint)ul, (uint)(ul >> 32) };
+				Normalize();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static implicit operator BigNumber(uint value)
 			{
-				return null;
+				return new BigNumber(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static implicit operator BigNumber(int value)
 			{
-				return null;
+				return new BigNumber((uint)value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static implicit operator BigNumber(ulong value)
 			{
-				return null;
+				return new BigNumber(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static BigNumber operator +(BigNumber bi1, BigNumber bi2)
 			{
-				return null;
+				return FromBigInteger(bi1.ToBigInteger() + bi2.ToBigInteger());
 			}
 
 			public static BigNumber operator -(BigNumber bi1, BigNumber bi2)
 			{
-				return null;
+				return FromBigInteger(bi1.ToBigInteger() - bi2.ToBigInteger());
 			}
 
 			public static int operator %(BigNumber bi, int divisor)
 			{
-				return 0;
+				return (int)(bi.ToBigInteger() % divisor);
 			}
 
 			public static uint operator %(BigNumber bi, uint divisor)
 			{
-				return 0u;
+				return (uint)(bi.ToBigInteger() % divisor);
 			}
 
 			public static BigNumber operator %(BigNumber bi1, BigNumber bi2)
 			{
-				return null;
+				return FromBigInteger(bi1.ToBigInteger() % bi2.ToBigInteger());
 			}
 
 			public static BigNumber operator /(BigNumber bi, int divisor)
 			{
-				return null;
+				return FromBigInteger(bi.ToBigInteger() / divisor);
 			}
 
 			public static BigNumber operator /(BigNumber bi1, BigNumber bi2)
 			{
-				return null;
+				return FromBigInteger(bi1.ToBigInteger() / bi2.ToBigInteger());
 			}
 
 			public static BigNumber operator *(BigNumber bi1, BigNumber bi2)
 			{
-				return null;
+				return FromBigInteger(bi1.ToBigInteger() * bi2.ToBigInteger());
 			}
 
 			public static BigNumber operator *(BigNumber bi, int factor)
 			{
-				return null;
+				return FromBigInteger(bi.ToBigInteger() * factor);
 			}
 
 			public static BigNumber operator <<(BigNumber bi, int shift)
 			{
-				return null;
+				return FromBigInteger(bi.ToBigInteger() << shift);
 			}
 
 			public static BigNumber operator >>(BigNumber bi, int shift)
 			{
-				return null;
+				return FromBigInteger(bi.ToBigInteger() >> shift);
 			}
 
 			public int BitCount()
 			{
-				return 0;
+				Normalize();
+				int bits = (int)length * 32;
+				while (bits > 0 && !TestBit(bits - 1))
+				{
+					bits--;
+				}
+				return bits;
 			}
 
 			public bool TestBit(int index)
 			{
-				return true;
+				return index / 32 < length && (data[index / 32] & (1u << (index % 32))) != 0u;
 			}
 
 			public byte[] GetBytes()
 			{
-				return null;
+				byte[] bytes = new byte[(BitCount() + 7) / 8];
+				for (int i = 0; i < bytes.Length; i++)
+				{
+					bytes[bytes.Length - 1 - i] = (byte)(data[i / 4] >> (8 * (i % 4)));
+				}
+				return bytes;
 			}
 
 			public byte[] ToByteArray()
 			{
-				return null;
+				return GetBytes();
 			}
 
 			public static bool operator ==(BigNumber bi, uint value)
 			{
-				return true;
+				return (object)bi != null && bi.CompareWith(value) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Zero;
 			}
 
 			public static bool operator !=(BigNumber bi, uint value)
 			{
-				return true;
+				return !(bi == value);
 			}
 
 			public static bool operator ==(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return object.Equals(bi1, bi2);
 			}
 
 			public static bool operator !=(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return !object.Equals(bi1, bi2);
 			}
 
 			public static bool operator >(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return bi1.CompareWith(bi2) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive;
 			}
 
 			public static bool operator <(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return bi1.CompareWith(bi2) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Negative;
 			}
 
 			public static bool operator >=(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return bi1.CompareWith(bi2) != NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Negative;
 			}
 
 			public static bool operator <=(BigNumber bi1, BigNumber bi2)
 			{
-				return true;
+				return bi1.CompareWith(bi2) != NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ CompareWith(BigNumber other)
 			{
-				return default(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ);
+				return (NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ)Math.Sign(ToBigInteger().CompareTo(other.ToBigInteger()));
 			}
 
 			private void Normalize()
 			{
+				while (length > 0u && data[length - 1] == 0u)
+				{
+					length--;
+				}
 			}
 
 			public override int GetHashCode()
 			{
-				return 0;
+				return ToBigInteger().GetHashCode();
 			}
 
 			public override bool Equals(object obj)
 			{
-				return true;
+				BigNumber other = obj as BigNumber;
+				return (object)other != null && CompareWith(other) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Zero;
 			}
 
 			public BigNumber ModInverse(BigNumber modulus)
 			{
-				return null;
+				BigInteger modulusValue = modulus.ToBigInteger();
+				BigInteger remainder = ToBigInteger() % modulusValue;
+				BigInteger divisor = modulusValue;
+				BigInteger inverse = BigInteger.One;
+				BigInteger next = BigInteger.Zero;
+				while (!divisor.IsZero)
+				{
+					BigInteger quotient = remainder / divisor;
+					BigInteger swap = divisor;
+					divisor = remainder - quotient * divisor;
+					remainder = swap;
+					swap = next;
+					next = inverse - quotient * next;
+					inverse = swap;
+				}
+				if (!remainder.IsOne)
+				{
+					throw new ArithmeticException();
+				}
+				return FromBigInteger((inverse % modulusValue + modulusValue) % modulusValue);
+			}
+
+			private BigInteger ToBigInteger()
+			{
+				byte[] bytes = new byte[length * 4 + 1];
+				Buffer.BlockCopy(data, 0, bytes, 0, (int)length * 4);
+				return new BigInteger(bytes);
+			}
+
+			private static BigNumber FromBigInteger(BigInteger value)
+			{
+				if (value.Sign < 0)
+				{
+					throw new ArithmeticException();
+				}
+				byte[] bytes = value.ToByteArray();
+				BigNumber result = new BigNumber(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive, (uint)(bytes.Length + 3) / 4);
+				Buffer.BlockCopy(bytes, 0, result.data, 0, bytes.Length);
+				result.Normalize();
+				return result;
 			}
 
 			public BigNumber ModPow(BigNumber exponent, BigNumber modulus)
 			{
-				return null;
+				return FromBigInteger(BigInteger.ModPow(ToBigInteger(), exponent.ToBigInteger(), modulus.ToBigInteger()));
 			}
 
 			private sealed class Reducer
