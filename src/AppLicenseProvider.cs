@@ -1,3 +1,4 @@
+using Microsoft.Win32;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections;
@@ -7,6 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Management;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Numerics;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -409,72 +411,116 @@ namespace TalriNex.LicensingHelper
 
 		private static string GetMachineId()
 		{
-			return null;
+			if (machineId.Length == 0)
+			{
+				machineId = BuildHardwareId(true, true, true, true, true, true, true);
+			}
+			return machineId;
 		}
 
 		internal static string GetMachineIdFor(string value)
 		{
-			return null;
+			return FormatHardwareId(BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(value))).Replace("-", string.Empty));
 		}
 
 		internal static string BuildHardwareId(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
 		{
-			return null;
+			if (hardwareId.Length == 0)
+			{
+				hardwareId = string.Join("|", GetProcessorId(), GetBiosId(), GetBoardSerial(), GetDiskSerial(), GetMacAddress(true), GetVolumeSerial());
+			}
+			return BuildHardwareKeyFor(CombineValues(hardwareId, useOs ? GetOsSerial() : string.Empty), useProcessor, useBios, useBoard, useDisk, useMac, useVolume);
 		}
 
 		internal static string GetProcessorId()
 		{
-			return null;
+			if (!processorIdRead)
+			{
+				processorId = QueryWmi("Win32_Processor", "ProcessorId");
+				processorIdRead = true;
+			}
+			return processorId;
 		}
 
 		internal static string GetBiosId()
 		{
-			return null;
+			if (!biosIdRead)
+			{
+				biosId = QueryWmi("Win32_BIOS", "SerialNumber");
+				biosIdRead = true;
+			}
+			return biosId;
 		}
 
 		internal static string BuildHardwareKey(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume)
 		{
-			return null;
+			return BuildHardwareId(useProcessor, useBios, useBoard, useDisk, useMac, useVolume, false);
 		}
 
 		internal static string BuildHardwareKeyV2(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
 		{
-			return null;
+			return BuildHardwareId(useProcessor, useBios, useBoard, useDisk, useMac, useVolume, useOs);
 		}
 
 		internal static string BuildHardwareKeyFor(string value, bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume)
 		{
-			return null;
+			string[] values = value.Split('|');
+			bool[] selected = new bool[] { useProcessor, useBios, useBoard, useDisk, useMac, useVolume };
+			for (int i = 0; i < selected.Length; i++)
+			{
+				if (!selected[i])
+				{
+					values[i] = string.Empty;
+				}
+			}
+			return GetMachineIdFor(string.Join("|", values));
 		}
 
 		internal static string BuildHardwareKeyV3(bool useProcessor, bool useBios, bool useBoard, bool useDisk, bool useMac, bool useVolume, bool useOs)
 		{
-			return null;
+			return BuildHardwareId(useProcessor, useBios, useBoard, useDisk, useMac, useVolume, useOs);
 		}
 
 		internal static string FormatHardwareId(string value)
 		{
-			return null;
+			StringBuilder builder = new StringBuilder();
+			for (int i = 0; i < value.Length; i += 4)
+			{
+				builder.Append(i == 0 ? string.Empty : "-").Append(value.Substring(i, Math.Min(4, value.Length - i)));
+			}
+			return builder.ToString().ToUpperInvariant();
 		}
 
 		internal static string GetMacAddress(bool firstOnly)
 		{
-			return null;
+			if (!macAddressRead)
+			{
+				foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+				{
+					string address = adapter.GetPhysicalAddress().ToString();
+					if (adapter.OperationalStatus == OperationalStatus.Up && IsValidId(address))
+					{
+						macAddress = macAddress.Length == 0 ? address : CombineValues(macAddress, address);
+					}
+				}
+				macAddressRead = true;
+			}
+			return firstOnly ? macAddress.Split('|')[0] : macAddress;
 		}
 
 		internal static string GetVolumeSerial()
 		{
-			return null;
+			return QueryWmi("Win32_LogicalDisk", "VolumeSerialNumber");
 		}
 
 		internal static uint ComputeChecksum(string first, string second, string third)
 		{
-			return 0u;
+			return ComputeHash(first, second, third);
 		}
 
 		internal static string CombineValues(string first, string second)
 		{
-			return null;
+			return first + "|" + second;
 		}
 
 		internal static LicenseRsa CreateRsa(string keyXml, int keySize)
@@ -513,87 +559,173 @@ namespace TalriNex.LicensingHelper
 
 		private static string ReadWmiValue(string className, string propertyName)
 		{
-			return null;
+			return QueryWmi(className, propertyName);
 		}
 
 		private static uint ComputeHash(string first, string second, string third)
 		{
-			return 0u;
+			return BitConverter.ToUInt32(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(CombineValues(CombineValues(first, second), third))), 0);
 		}
 
 		private static string GetBoardSerial()
 		{
-			return null;
+			if (!boardSerialRead)
+			{
+				boardSerial = QueryWmi("Win32_BaseBoard", "SerialNumber");
+				boardSerialRead = true;
+			}
+			return boardSerial;
 		}
 
 		private static string GetDiskSerial()
 		{
-			return null;
+			if (!diskSerialRead)
+			{
+				foreach (ManagementBaseObject disk in RunWmiQuery("SELECT SerialNumber FROM Win32_DiskDrive"))
+				{
+					string serial = Convert.ToString(disk["SerialNumber"]).Trim();
+					if (IsValidId(serial))
+					{
+						diskSerials[diskSerials.Count] = serial;
+					}
+				}
+				diskSerialRead = true;
+			}
+			return diskSerials.Count == 0 ? string.Empty : (string)diskSerials[0];
 		}
 
 		private static string GetOsSerial()
 		{
-			return null;
+			if (!osSerialRead)
+			{
+				osSerial = QueryWmi("Win32_OperatingSystem", "SerialNumber");
+				osSerialRead = true;
+			}
+			return osSerial;
 		}
 
 		internal static bool IsValidId(string value)
 		{
+			if (value == null || value.Trim(' ', '0', 'F', 'f', '-', ':', '.').Length == 0)
+			{
+				return false;
+			}
+			foreach (string placeholder in new string[] { "O.E.M", "DEFAULT STRING", "NOT SPECIFIED", "NOT APPLICABLE", "SYSTEM SERIAL NUMBER", "SERIAL NUMBER", "NONE" })
+			{
+				if (value.ToUpperInvariant().Contains(placeholder))
+				{
+					return false;
+				}
+			}
 			return true;
 		}
 
 		private static string GetCpuName()
 		{
-			return null;
+			if (!cpuNameRead)
+			{
+				cpuName = QueryWmi("Win32_Processor", "Name");
+				cpuNameRead = true;
+			}
+			return cpuName;
 		}
 
 		internal static string QueryWmi(string className, string propertyName)
 		{
-			return null;
+			string key = className + "." + propertyName;
+			if (!wmiCache.ContainsKey(key))
+			{
+				wmiCache[key] = GetPropertyValue(RunWmiQuery("SELECT " + propertyName + " FROM " + className), propertyName);
+			}
+			return (string)wmiCache[key];
 		}
 
 		internal static string GetPropertyValue(ManagementObjectCollection objects, string propertyName)
 		{
-			return null;
+			foreach (ManagementBaseObject item in objects)
+			{
+				string value = Convert.ToString(item[propertyName]).Trim();
+				if (IsValidId(value))
+				{
+					return value;
+				}
+			}
+			return string.Empty;
 		}
 
 		internal static ManagementObjectCollection RunWmiQuery(string query)
 		{
-			return null;
+			return new ManagementObjectSearcher(query).Get();
 		}
 
 		private static string GetSystemUuid()
 		{
-			return null;
+			if (!systemUuidRead)
+			{
+				systemUuid = QueryWmi("Win32_ComputerSystemProduct", "UUID");
+				systemUuidRead = true;
+			}
+			return systemUuid;
 		}
 
 		private static string GetMachineGuid()
 		{
-			return null;
+			if (!machineGuidRead)
+			{
+				RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Cryptography");
+				machineGuid = key == null ? string.Empty : Convert.ToString(key.GetValue("MachineGuid"));
+				machineGuidRead = true;
+			}
+			return machineGuid;
 		}
 
 		private static string GetDiskSignature()
 		{
-			return null;
+			return QueryWmi("Win32_DiskDrive", "Signature");
 		}
 
 		internal static bool IsVirtualId(string value)
 		{
-			return true;
+			foreach (string vendor in new string[] { "VMWARE", "VIRTUAL", "VBOX", "QEMU", "KVM", "XEN", "PARALLELS", "BOCHS", "HYPER-V" })
+			{
+				if (value.ToUpperInvariant().Contains(vendor))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		private static string GetNetworkId()
 		{
-			return null;
+			return ComputeHash(Environment.MachineName, Environment.UserDomainName, GetMacAddress(false)).ToString("X8");
 		}
 
 		private static string GetUserSid()
 		{
-			return null;
+			try
+			{
+				return System.Security.Principal.WindowsIdentity.GetCurrent().User.Value;
+			}
+			catch (NotImplementedException)
+			{
+				return string.Empty;
+			}
 		}
 
 		internal static string GetHardwareSummary()
 		{
-			return null;
+			string[] names = new string[] { "Processor", "BIOS", "Board", "Disk", "MAC", "Volume", "OS", "UUID", "MachineGuid", "DiskSignature", "Network", "User", "CPU" };
+			string[] values = new string[] { GetProcessorId(), GetBiosId(), GetBoardSerial(), GetDiskSerial(), GetMacAddress(false), GetVolumeSerial(), GetOsSerial(), GetSystemUuid(), GetMachineGuid(), GetDiskSignature(), GetNetworkId(), GetUserSid(), GetCpuName() };
+			StringBuilder summary = new StringBuilder();
+			for (int i = 0; i < names.Length; i++)
+			{
+				if (IsValidId(values[i]))
+				{
+					summary.AppendLine(names[i] + ": " + values[i]);
+				}
+			}
+			return summary.ToString();
 		}
 
 		internal class Messages
