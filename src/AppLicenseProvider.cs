@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Management;
 using System.Net;
@@ -148,11 +149,30 @@ namespace TalriNex.LicensingHelper
 
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
-			return null;
+			return GetLicenseCore(context, type, instance, allowExceptions, true, true, true, null, null, null, false, false, context.UsageMode == LicenseUsageMode.Designtime);
 		}
 
 		internal static void Initialize()
 		{
+			lock (SyncRoot)
+			{
+				if (isInitialized)
+				{
+					return;
+				}
+				isInitialized = true;
+			}
+			AppDomain.CurrentDomain.ProcessExit += OnApplicationExit;
+			new LicensedComponent();
+			if (IsLicensed)
+			{
+				checkTimer = new System.Timers.Timer(60000);
+				checkTimer.Elapsed += OnCheckTimerElapsed;
+				checkTimer.Start();
+				new AssemblyCheck(CurrentContext, Assembly.GetEntryAssembly() ?? typeof(AppLicenseProvider).Assembly).Start();
+				IntegrityCheck.Timer = new Timer(new IntegrityCheck().OnTick, cachedLicense.Clone(), 60000, 60000);
+				LicenseWatchdog.Start();
+			}
 		}
 
 		internal static string EncodeValue(string value)
@@ -200,7 +220,7 @@ namespace TalriNex.LicensingHelper
 
 		internal static string GetContextKey(LicenseContext context)
 		{
-			return null;
+			return context.UsageMode.ToString();
 		}
 
 		internal void Seed(int seed)
@@ -314,11 +334,83 @@ namespace TalriNex.LicensingHelper
 
 		internal static bool ValidateLicense(byte[] license, byte[] privateKey, byte[] vector, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent)
 		{
+			string licenseString = Encoding.UTF8.GetString(license);
+			SecurityInfo securityInfo = new SecurityInfo();
+			DateTime now = DateTime.Now;
+			lastError = null;
+			if (DecryptText(licenseString) == null)
+			{
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Invalid;
+				lastError = Messages.Message2;
+			}
+			else if (!securityInfo.Load(licenseString, privateKey, vector) || !contextInfo.Load(licenseString))
+			{
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Unsigned;
+				lastError = Messages.Message3;
+			}
+			else if (securityInfo.ProductCode != ProductId)
+			{
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.WrongProduct;
+				lastError = Messages.Message4;
+			}
+			else if (!contextInfo.CheckHostBinding(license))
+			{
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.WrongHardware;
+				lastError = Messages.Message5;
+			}
+			else if (!contextInfo.AllowVirtualMachine && (IsVirtualId(GetBiosId()) || IsVirtualId(GetBoardSerial()) || IsVirtualId(GetDiskSerial())))
+			{
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.VirtualMachine;
+				lastError = Messages.Message6;
+			}
+			else if ((contextInfo.UseExpiryDate && now > contextInfo.ExpiryDate) || (securityInfo.ExpiryDate != DateTime.MinValue && now > securityInfo.ExpiryDate))
+			{
+				isExpired = true;
+				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Expired;
+				lastError = Messages.Message7;
+			}
+			else
+			{
+				RegistryKey runData = Registry.CurrentUser.CreateSubKey(registryPath);
+				securityInfo.LastRunDate = new DateTime(long.Parse(DecodeValue((string)runData.GetValue("LastRun", EncodeValue("0")))));
+				contextInfo.DaysUsed = int.Parse(DecodeValue((string)runData.GetValue("DaysUsed", EncodeValue("0")))) + (now.Date > securityInfo.LastRunDate.Date ? 1 : 0);
+				int executions = int.Parse(DecodeValue((string)runData.GetValue("Executions", EncodeValue("0")))) + (previousContext == null ? 1 : 0);
+				if (now < securityInfo.LastRunDate || now < securityInfo.IssueDate)
+				{
+					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.DateChanged;
+					lastError = Messages.Message8;
+				}
+				else if ((contextInfo.UseDateLimit && contextInfo.DaysUsed > contextInfo.DaysLimit) || (contextInfo.UseExecutionLimit && executions > contextInfo.ExecutionsLimit))
+				{
+					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.LimitReached;
+					lastError = Messages.Message9;
+				}
+				else
+				{
+					runData.SetValue("LastRun", EncodeValue(now.Ticks.ToString()));
+					runData.SetValue("DaysUsed", EncodeValue(contextInfo.DaysUsed.ToString()));
+					runData.SetValue("Executions", EncodeValue(executions.ToString()));
+				}
+				runData.Close();
+			}
+			if (lastError != null)
+			{
+				if (!silent)
+				{
+					ShowError(lastError);
+				}
+				return false;
+			}
+			state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Valid;
+			DateTime expiry = contextInfo.UseExpiryDate ? contextInfo.ExpiryDate : securityInfo.ExpiryDate;
+			DaysRemaining = expiry != DateTime.MinValue ? (int)(expiry - now).TotalDays : (contextInfo.UseDateLimit ? contextInfo.DaysLimit - contextInfo.DaysUsed : -1);
 			return true;
 		}
 
 		private static void OnApplicationExit(object sender, EventArgs e)
 		{
+			isClosing = true;
+			ServerSession.CloseAll();
 		}
 
 		internal static bool ValidateLicenseOnline(byte[] license, byte[] privateKey, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent, bool isOfflineActivated, out string message, SecurityMode securityMode, NetworkCredential credential)
@@ -333,80 +425,218 @@ namespace TalriNex.LicensingHelper
 
 		internal static void SetLicensed(bool licensed)
 		{
+			lock (licenseLock)
+			{
+				IsLicensed = licensed;
+				if (CurrentContext != null)
+				{
+					CurrentContext.IsLicensed = licensed;
+				}
+				if (!licensed)
+				{
+					validatedTypes.Clear();
+					validatedAssemblies.Clear();
+					if (checkTimer != null)
+					{
+						checkTimer.Stop();
+					}
+				}
+			}
 		}
 
 		private static void ScanDrives()
 		{
+			removableDrives.Clear();
+			foreach (DriveInfo drive in DriveInfo.GetDrives())
+			{
+				if (IsLicenseDrive(drive) && IsDriveAvailable(drive))
+				{
+					removableDrives.Add(drive);
+				}
+			}
 		}
 
 		internal static bool ReadModuleFlags(int moduleId, ContextInfo contextInfo, ref bool flag1, ref bool flag2, ref bool flag3, ref bool flag4, ref bool flag5, ref bool flag6)
 		{
-			return true;
+			foreach (string entry in contextInfo.Modules)
+			{
+				string[] module = entry.Split(',');
+				if (module[0] == moduleId.ToString())
+				{
+					flag1 = XmlConvert.ToBoolean(module[1]);
+					flag2 = XmlConvert.ToBoolean(module[2]);
+					flag3 = XmlConvert.ToBoolean(module[3]);
+					flag4 = XmlConvert.ToBoolean(module[4]);
+					flag5 = XmlConvert.ToBoolean(module[5]);
+					flag6 = XmlConvert.ToBoolean(module[6]);
+					return true;
+				}
+			}
+			return false;
 		}
 
 		internal static void LoadSecurityInfo(ref SecurityInfo securityInfo, string license, bool silent)
 		{
+			ReadSecurityInfo(ref securityInfo, license, silent);
 		}
 
 		internal static void LoadSecurityInfoFromFile(ref SecurityInfo securityInfo, string license, string path)
 		{
+			ReadSecurityInfoFromPath(ref securityInfo, license, path);
 		}
 
 		internal static void LoadSecurityInfoForType(ref SecurityInfo securityInfo, Type type, string license)
 		{
+			ReadSecurityInfoForType(ref securityInfo, type, false, license);
 		}
 
 		internal static List<DriveInfo> GetRemovableDrives()
 		{
-			return null;
+			ScanDrives();
+			return removableDrives;
 		}
 
 		internal static bool IsDriveAvailable(object drive)
 		{
-			return true;
+			return ((DriveInfo)drive).IsReady;
 		}
 
 		internal static bool IsLicenseDrive(DriveInfo drive)
 		{
-			return true;
+			return drive.DriveType == DriveType.Removable;
 		}
 
 		private static void ReadLicenseFile(string path, string fileName, int productCode, ref SecurityInfo securityInfo)
 		{
+			string file = Path.Combine(path, fileName);
+			securityInfo = new SecurityInfo();
+			if (!File.Exists(file) || !securityInfo.LoadDefault(File.ReadAllText(file)) || securityInfo.ProductCode != productCode)
+			{
+				securityInfo = null;
+			}
 		}
 
 		internal static void ReadSecurityInfo(ref SecurityInfo securityInfo, string license, bool silent)
 		{
+			securityInfo = new SecurityInfo();
+			if (!securityInfo.LoadDefault(license) && !silent)
+			{
+				ShowError(Messages.Message2);
+			}
 		}
 
 		internal static void ReadSecurityInfoFromPath(ref SecurityInfo securityInfo, string license, string path)
 		{
+			ReadLicenseFile(path, license, ProductId, ref securityInfo);
 		}
 
 		internal static void ReadSecurityInfoForType(ref SecurityInfo securityInfo, Type type, bool silent, string license)
 		{
+			ReadSecurityInfo(ref securityInfo, license ?? File.ReadAllText(Path.ChangeExtension(type.Assembly.Location, ".lic")), silent);
 		}
 
 		private static void WriteLicenseFile(string path, string fileName, string content, int productCode)
 		{
+			if (new SecurityInfo().GetProductCode(content) == productCode)
+			{
+				SaveBytes(Path.Combine(path, fileName), Encoding.UTF8.GetBytes(content));
+			}
 		}
 
 		internal License GetLicenseCore(LicenseContext context, Type type, object instance, bool allowExceptions, bool checkServer, bool checkOnline, bool checkDrives, string licenseKey, string licenseFile, byte[] licenseData, bool silent, bool isService, bool isDesignTime)
 		{
-			return null;
+			string key = GetContextKey(context) + type.AssemblyQualifiedName;
+			lock (SyncRoot)
+			{
+				if (validatedTypes.ContainsKey(key))
+				{
+					return (License)validatedTypes[key];
+				}
+				Assembly assembly = Assembly.GetEntryAssembly() ?? type.Assembly;
+				string licenseString = licenseData != null ? Encoding.UTF8.GetString(licenseData) : licenseKey;
+				if (licenseString == null)
+				{
+					string fileName = GetLicenseFileName(assembly, type);
+					licenseFilePath = licenseFile ?? Path.Combine(Path.GetDirectoryName(assembly.Location), fileName);
+					foreach (DriveInfo drive in checkDrives && !File.Exists(licenseFilePath) ? GetRemovableDrives() : new List<DriveInfo>())
+					{
+						if (File.Exists(Path.Combine(drive.RootDirectory.FullName, fileName)))
+						{
+							licenseFilePath = Path.Combine(drive.RootDirectory.FullName, fileName);
+						}
+					}
+					licenseString = File.Exists(licenseFilePath) ? File.ReadAllText(licenseFilePath) : null;
+				}
+				IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.NotFound;
+				ContextInfo contextInfo = new ContextInfo();
+				string message;
+				lastError = Messages.Message1;
+				if (licenseString != null && ValidateLicense(Encoding.UTF8.GetBytes(licenseString), EncryptionKey, EncryptionVector, contextInfo, CurrentContext, ref state, true) && (!checkServer || !contextInfo.UseServer || ValidateLicenseOnline(Encoding.UTF8.GetBytes(licenseString), EncryptionKey, contextInfo, CurrentContext, ref state, true, contextInfo.OfflineActivation != 0, out message, SecurityMode.None, null)))
+				{
+					AppLicense license = new AppLicense(type, licenseString);
+					SecurityInfo securityInfo = null;
+					ReadSecurityInfo(ref securityInfo, licenseString, true);
+					validatedTypes[key] = license;
+					validatedAssemblies[assembly.FullName] = contextInfo;
+					cachedLicense = Encoding.UTF8.GetBytes(licenseString);
+					CurrentContext = contextInfo;
+					licenseOwner = securityInfo.CustomerName;
+					isTrial = contextInfo.IsTrial;
+					isActivated = contextInfo.IsActivated;
+					SetLicensed(true);
+					if (!isDesignTime)
+					{
+						new TypeCheck(contextInfo, securityInfo, type, EncryptionKey, EncryptionVector).Start();
+						new ModuleCheck(contextInfo, securityInfo, type, EncryptionKey, EncryptionVector).Start();
+						new ExpiryCheck(contextInfo, securityInfo, type, EncryptionKey, EncryptionVector).Start();
+						if (checkServer && contextInfo.UseServer)
+						{
+							StartServerCheck(contextInfo);
+						}
+						if (checkOnline && contextInfo.IsOnline)
+						{
+							StartOnlineCheck(contextInfo);
+						}
+					}
+					return license;
+				}
+				if (!silent && !isService)
+				{
+					ShowError(lastError);
+				}
+				if (allowExceptions)
+				{
+					throw new LicenseException(type, instance, lastError);
+				}
+				return null;
+			}
 		}
 
 		private string GetLicenseFileName(Assembly assembly, Type type)
 		{
-			return null;
+			return Path.GetFileNameWithoutExtension(assembly.Location) + ".lic";
 		}
 
 		internal static void ShowMessage(string message)
 		{
+			Console.Error.WriteLine(message);
+		}
+
+		private static void LoseLicense(string message)
+		{
+			lastError = message;
+			ShowError(message);
+			SetLicensed(false);
+			Environment.Exit(1);
 		}
 
 		internal static void ShowError(string message)
 		{
+			if (!messageShown)
+			{
+				messageShown = true;
+				ShowMessage(message);
+			}
 		}
 
 		private static string GetMachineId()
@@ -836,27 +1066,58 @@ namespace TalriNex.LicensingHelper
 
 			internal bool Load(string licenseString, byte[] privateKey, byte[] vector)
 			{
-				return true;
+				try
+				{
+					byte[] data = Convert.FromBase64String(licenseString);
+					rawXml = Encoding.UTF8.GetString(Aes.Create().CreateDecryptor(privateKey, vector).TransformFinalBlock(data, 0, data.Length));
+					XmlDocument document = new XmlDocument();
+					document.LoadXml(rawXml);
+					XmlElement root = document.DocumentElement;
+					XmlElement signature = root["Signature"];
+					root.RemoveChild(signature);
+					if (ContextInfo.Rsa == null)
+					{
+						ContextInfo.Rsa = CreateRsa(PublicKeyXml, 2048);
+					}
+					if (root.Name != XmlConvert.EncodeLocalName(LicenseNodeName) || !VerifySignature(ContextInfo.Rsa, Encoding.UTF8.GetBytes(document.OuterXml), Convert.FromBase64String(signature.InnerText)))
+					{
+						return false;
+					}
+					foreach (XmlNode node in root.ChildNodes)
+					{
+						FieldInfo field = GetType().GetField(node.Name, BindingFlags.Instance | BindingFlags.NonPublic);
+						if (field != null)
+						{
+							field.SetValue(this, Convert.ChangeType(node.InnerText, field.FieldType, CultureInfo.InvariantCulture));
+						}
+					}
+					LicenseText = document.OuterXml;
+					return true;
+				}
+				catch (Exception)
+				{
+					return false;
+				}
 			}
 
 			internal bool LoadDefault(string licenseString)
 			{
-				return true;
+				return Load(licenseString, EncryptionKey, EncryptionVector);
 			}
 
 			internal int GetProductCode(string licenseString)
 			{
-				return 0;
+				return LoadDefault(licenseString) ? ProductCode : 0;
 			}
 
 			internal ulong GetSerialNumber(string licenseString)
 			{
-				return 0uL;
+				return LoadDefault(licenseString) ? SerialNumber : 0uL;
 			}
 
 			internal DateTime GetExpiryDate(string licenseString)
 			{
-				return new DateTime(1, 1, 1);
+				return LoadDefault(licenseString) ? ExpiryDate : DateTime.MinValue;
 			}
 
 			internal string BuildRequest(byte[] privateKey, byte[] vector)
@@ -954,7 +1215,8 @@ namespace TalriNex.LicensingHelper
 
 			internal bool CheckHostBinding(byte[] licenseString)
 			{
-				return true;
+				SecurityInfo securityInfo = new SecurityInfo();
+				return !(CheckProcessor || CheckBios || CheckBoard || CheckDisk || CheckMac || CheckVolume || CheckOs) || (securityInfo.LoadDefault(Encoding.UTF8.GetString(licenseString)) && securityInfo.HardwareId == BuildHardwareId(CheckProcessor, CheckBios, CheckBoard, CheckDisk, CheckMac, CheckVolume, CheckOs));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -975,22 +1237,47 @@ namespace TalriNex.LicensingHelper
 
 			internal bool Load(string licenseString)
 			{
+				SecurityInfo securityInfo = new SecurityInfo();
+				if (!securityInfo.LoadDefault(licenseString))
+				{
+					return false;
+				}
+				XmlDocument document = new XmlDocument();
+				document.LoadXml(securityInfo.LicenseText);
+				Modules = new ArrayList();
+				Properties = new Hashtable();
+				foreach (XmlNode node in document.DocumentElement.ChildNodes)
+				{
+					FieldInfo field = GetType().GetField(node.Name, BindingFlags.Instance | BindingFlags.NonPublic);
+					if (node.Name == XmlConvert.EncodeLocalName(ModuleNodeName))
+					{
+						Modules.Add(node.InnerText);
+					}
+					else if (field != null)
+					{
+						field.SetValue(this, Convert.ChangeType(node.InnerText, field.FieldType, CultureInfo.InvariantCulture));
+					}
+					else if (securityInfo.GetType().GetField(node.Name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+					{
+						Properties[node.Name] = node.InnerText;
+					}
+				}
 				return true;
 			}
 
 			internal int GetProductCode(string licenseString)
 			{
-				return 0;
+				return Load(licenseString) ? ProductCode : 0;
 			}
 
 			internal string GetRegisteredName(string licenseString)
 			{
-				return null;
+				return Load(licenseString) ? RegisteredName : null;
 			}
 
 			internal DateTime GetExpiryDate(string licenseString)
 			{
-				return default(DateTime);
+				return Load(licenseString) ? ExpiryDate : default(DateTime);
 			}
 		}
 
@@ -1427,9 +1714,16 @@ namespace TalriNex.LicensingHelper
 		[LicenseProvider(typeof(AppLicenseProvider))]
 		private class LicensedComponent
 		{
+			internal LicensedComponent()
+			{
+				Validate();
+			}
+
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void Validate()
 			{
+				License license;
+				LicenseManager.IsValid(typeof(LicensedComponent), this, out license);
 			}
 		}
 
@@ -1446,18 +1740,23 @@ namespace TalriNex.LicensingHelper
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return licenseKey;
 				}
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public AppLicense(object owner, string key)
 			{
+				data = owner;
+				licenseKey = key;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void Dispose()
 			{
+				data = null;
+				licenseKey = null;
+				Tag = null;
 			}
 		}
 

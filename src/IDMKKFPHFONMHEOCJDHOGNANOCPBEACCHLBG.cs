@@ -9,6 +9,7 @@ namespace TalriNex.LicensingHelper
 			Valid,
 			NotFound,
 			Invalid,
+			Unsigned,
 			WrongProduct,
 			WrongHardware,
 			VirtualMachine,
