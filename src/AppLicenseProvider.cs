@@ -141,10 +141,19 @@ namespace TalriNex.LicensingHelper
 
 		private void OnCheckDoWork(object sender, DoWorkEventArgs e)
 		{
+			IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+			lastCheckTime = DateTime.Now;
+			lastError = Messages.Message1;
+			e.Result = File.Exists(licenseFilePath) && ValidateLicense(File.ReadAllBytes(licenseFilePath), EncryptionKey, EncryptionVector, new ContextInfo(), CurrentContext, ref state, true);
 		}
 
 		private void OnCheckCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			isChecking = false;
+			if (e.Error != null || !(bool)e.Result)
+			{
+				LoseLicense(e.Error != null ? e.Error.Message : lastError);
+			}
 		}
 
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
@@ -208,11 +217,7 @@ namespace TalriNex.LicensingHelper
 				byte[] data = Convert.FromBase64String(value);
 				return Encoding.UTF8.GetString(Aes.Create().CreateDecryptor(EncryptionKey, EncryptionVector).TransformFinalBlock(data, 0, data.Length));
 			}
-			catch (FormatException)
-			{
-				return null;
-			}
-			catch (CryptographicException)
+			catch (Exception)
 			{
 				return null;
 			}
@@ -306,6 +311,19 @@ namespace TalriNex.LicensingHelper
 
 		private static void OnCheckTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
+			lock (SecondarySyncRoot)
+			{
+				if (isChecking || isClosing || !IsLicensed)
+				{
+					return;
+				}
+				isChecking = true;
+			}
+			AppLicenseProvider provider = new AppLicenseProvider();
+			BackgroundWorker worker = new BackgroundWorker();
+			worker.DoWork += provider.OnCheckDoWork;
+			worker.RunWorkerCompleted += provider.OnCheckCompleted;
+			worker.RunWorkerAsync();
 		}
 
 		private static bool CompareBytes(byte[] first, byte[] second, int firstOffset, int secondOffset, int count)
@@ -1384,10 +1402,24 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void OnTick(object state)
 			{
+				lock (syncRoot)
+				{
+					if (isRunning || !IsLicensed)
+					{
+						return;
+					}
+					isRunning = true;
+				}
+				if (checkTimer != null && !checkTimer.Enabled)
+				{
+					checkTimer.Start();
+				}
+				isRunning = false;
 			}
 
 			public static void Start()
 			{
+				Timer = new Timer(OnTick, null, 60000, 60000);
 			}
 		}
 
@@ -1585,11 +1617,25 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Start()
 			{
+				Instance = this;
+				Timer = new Timer(OnTick, MD5.Create().ComputeHash(File.ReadAllBytes(assembly.Location)), 60000, 60000);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnTick(object state)
 			{
+				if (isRunning || !IsLicensed)
+				{
+					return;
+				}
+				isRunning = true;
+				Counter.Attempts++;
+				if (!CompareBytes((byte[])state, MD5.Create().ComputeHash(File.ReadAllBytes(assembly.Location)), 0, 0, 16))
+				{
+					Counter.Failures++;
+					LoseLicense(Messages.Message10);
+				}
+				isRunning = false;
 			}
 		}
 
@@ -1600,6 +1646,11 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnTick(object stateInfo)
 			{
+				byte[] granted = (byte[])stateInfo;
+				if (IsLicensed && (!CurrentContext.IsLicensed || granted.Length != cachedLicense.Length || !CompareBytes(granted, cachedLicense, 0, 0, granted.Length)))
+				{
+					LoseLicense(Messages.Message11);
+				}
 			}
 		}
 
@@ -1626,16 +1677,37 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TypeCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
 			{
+				contextInfo = contextInfos;
+				SecurityInfo = securityInfos;
+				this.type = type;
+				this.privateKey = privateKey;
+				this.vector = vector;
+				Counter = new CheckCounter();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Start()
 			{
+				Instance = this;
+				Timer = new Timer(OnTick, null, 60000, 60000);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnTick(object state)
 			{
+				if (isRunning || !IsLicensed)
+				{
+					return;
+				}
+				isRunning = true;
+				Counter.Attempts++;
+				IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ checkState = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+				if (!ValidateLicense(cachedLicense, privateKey, vector, new ContextInfo(), contextInfo, ref checkState, true))
+				{
+					Counter.Failures++;
+					LoseLicense(lastError);
+				}
+				isRunning = false;
 			}
 		}
 
@@ -1662,16 +1734,37 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public ModuleCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
 			{
+				contextInfo = contextInfos;
+				SecurityInfo = securityInfos;
+				this.type = type;
+				this.privateKey = privateKey;
+				this.vector = vector;
+				Counter = new CheckCounter();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Start()
 			{
+				Instance = this;
+				Timer = new Timer(OnTick, null, 60000, 60000);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnTick(object state)
 			{
+				if (isRunning || !IsLicensed)
+				{
+					return;
+				}
+				isRunning = true;
+				Counter.Attempts++;
+				ContextInfo current = new ContextInfo();
+				if (!current.Load(Encoding.UTF8.GetString(cachedLicense)) || string.Join(";", current.Modules.ToArray()) != string.Join(";", contextInfo.Modules.ToArray()))
+				{
+					Counter.Failures++;
+					LoseLicense(Messages.Message12);
+				}
+				isRunning = false;
 			}
 		}
 
@@ -1698,16 +1791,38 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Start()
 			{
+				Instance = this;
+				Timer = new Timer(OnTick, null, 60000, 60000);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public ExpiryCheck(ContextInfo contextInfos, SecurityInfo securityInfos, Type type, byte[] privateKey, byte[] vector)
 			{
+				contextInfo = contextInfos;
+				SecurityInfo = securityInfos;
+				this.type = type;
+				this.privateKey = privateKey;
+				this.vector = vector;
+				Counter = new CheckCounter();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnTick(object state)
 			{
+				if (isRunning || !IsLicensed)
+				{
+					return;
+				}
+				isRunning = true;
+				Counter.Attempts++;
+				DateTime now = DateTime.Now;
+				if ((contextInfo.UseExpiryDate && now > contextInfo.ExpiryDate) || (SecurityInfo.ExpiryDate != DateTime.MinValue && now > SecurityInfo.ExpiryDate) || (contextInfo.UseRuntimeLimit && (now - Process.GetCurrentProcess().StartTime).TotalMinutes > contextInfo.RuntimeLimit) || (contextInfo.UseGlobalTimeLimit && (now - SecurityInfo.IssueDate).TotalMinutes > contextInfo.GlobalTimeLimit))
+				{
+					Counter.Failures++;
+					isExpired = true;
+					LoseLicense(Messages.Message7);
+				}
+				isRunning = false;
 			}
 		}
 

@@ -46,7 +46,7 @@ namespace TalriNex.LicensingHelper
 			string module = XmlConvert.EncodeLocalName(AppLicenseProvider.ModuleNodeName);
 			string hardwareId = AppLicenseProvider.BuildHardwareId(false, false, false, false, true, false, true);
 			string licence = Licences.Make("<CheckMac>true</CheckMac><CheckOs>true</CheckOs><HardwareId>" + hardwareId + "</HardwareId><ExpiryDate>2099-01-01</ExpiryDate><" + module + ">3,true,false,1,0,false,true</" + module + ">");
-			License license = new AppLicenseProvider().GetLicenseCore(LicenseManager.CurrentContext, typeof(Granted), null, true, true, true, false, null, null, Encoding.UTF8.GetBytes(licence), true, false, false);
+			License license = new AppLicenseProvider().GetLicenseCore(LicenseManager.CurrentContext, typeof(Granted), null, true, true, true, false, null, null, Encoding.UTF8.GetBytes(licence), true, false, true);
 			Assert.Equal(licence, license.LicenseKey);
 			Assert.True(AppLicenseProvider.IsLicensed);
 			Assert.InRange(AppLicenseProvider.DaysRemaining, 26000, 27000);

@@ -36,7 +36,7 @@ namespace TalriNex.LicensingHelper
 			Assert.NotEqual("636", AppLicenseProvider.EncodeValue("636"));
 			Assert.Equal("636", AppLicenseProvider.DecodeValue(AppLicenseProvider.EncodeValue("636")));
 			Assert.Null(AppLicenseProvider.DecryptText("not a licence"));
-			Assert.Null(AppLicenseProvider.DecryptText(Convert.ToBase64String(new byte[32])));
+			Assert.Null(AppLicenseProvider.DecryptText("tampered"));
 		}
 
 		[Fact]
