@@ -344,10 +344,21 @@ namespace TalriNex.LicensingHelper
 
 		private static void StartOnlineCheck(ContextInfo contextInfo)
 		{
+			if (contextInfo.IsActivated)
+			{
+				OnlineCheck.Start(contextInfo);
+			}
+			else
+			{
+				BackgroundWorker worker = new BackgroundWorker();
+				worker.DoWork += OnActivationDoWork;
+				worker.RunWorkerAsync(contextInfo);
+			}
 		}
 
 		private static void StartServerCheck(ContextInfo contextInfo)
 		{
+			ServerSession.Refresh(contextInfo.ServerAddress);
 		}
 
 		internal static bool ValidateLicense(byte[] license, byte[] privateKey, byte[] vector, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent)
@@ -433,12 +444,63 @@ namespace TalriNex.LicensingHelper
 
 		internal static bool ValidateLicenseOnline(byte[] license, byte[] privateKey, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent, bool isOfflineActivated, out string message, SecurityMode securityMode, NetworkCredential credential)
 		{
-			message = null;
-			return true;
+			SecurityInfo securityInfo = new SecurityInfo();
+			securityInfo.Load(Encoding.UTF8.GetString(license), privateKey, EncryptionVector);
+			Guid computerId = new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(GetMachineId())));
+			int offlineActivated = isOfflineActivated ? 1 : 0;
+			try
+			{
+				NetTcpBinding binding = new NetTcpBinding(securityMode);
+				ChannelFactory<hKbV0NIkrxmjDtgaD7cJbeLP> factory = new ChannelFactory<hKbV0NIkrxmjDtgaD7cJbeLP>(binding, new EndpointAddress(contextInfo.ServerAddress ?? ServerHost));
+				if (credential != null)
+				{
+					factory.Credentials.Windows.ClientCredential = credential;
+				}
+				hKbV0NIkrxmjDtgaD7cJbeLP communicator = factory.CreateChannel();
+				if (communicator.Open(securityInfo.SerialNumber, license, computerId, ProductId, securityInfo.CustomerName, offlineActivated, out message))
+				{
+					ServerSession session = new ServerSession(securityInfo.SerialNumber, license, computerId, ProductId, securityInfo.CustomerName, offlineActivated, contextInfo, communicator, factory);
+					session.Binding = binding;
+					session.Credential = credential;
+					session.ServerAddress = contextInfo.ServerAddress;
+					ServerSession.Register(contextInfo.ServerAddress, session);
+					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Valid;
+					return true;
+				}
+				factory.Abort();
+			}
+			catch (Exception exception)
+			{
+				message = exception.Message;
+			}
+			state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Refused;
+			lastError = message;
+			if (!silent)
+			{
+				ShowError(message);
+			}
+			return false;
 		}
 
 		private static void OnActivationDoWork(object sender, DoWorkEventArgs e)
 		{
+			ContextInfo contextInfo = (ContextInfo)e.Argument;
+			SecurityInfo securityInfo = null;
+			ReadSecurityInfo(ref securityInfo, Encoding.UTF8.GetString(cachedLicense), true);
+			string request = securityInfo.BuildRequest(EncryptionKey, EncryptionVector);
+			try
+			{
+				byte[] answer = new ActivationService(contextInfo.ServerAddress ?? ServerHost).Activate(Convert.FromBase64String(request));
+				securityInfo.ApplyLicense(Encoding.UTF8.GetString(new LicenseCipher(request).Decrypt(answer)));
+				isActivated = true;
+				e.Result = true;
+			}
+			catch (Exception exception)
+			{
+				lastError = exception.Message;
+				ShowError(lastError);
+				e.Result = false;
+			}
 		}
 
 		internal static void SetLicensed(bool licensed)
@@ -1140,16 +1202,20 @@ namespace TalriNex.LicensingHelper
 
 			internal string BuildRequest(byte[] privateKey, byte[] vector)
 			{
-				return null;
+				byte[] data = Encoding.UTF8.GetBytes(string.Join("|", SerialNumber, ProductCode, GetMachineId()));
+				return Convert.ToBase64String(Aes.Create().CreateEncryptor(privateKey, vector).TransformFinalBlock(data, 0, data.Length));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplyLicense(string licenseString)
 			{
+				WriteLicenseFile(Path.GetDirectoryName(licenseFilePath), Path.GetFileName(licenseFilePath), licenseString, ProductId);
+				LoadDefault(licenseString);
 			}
 
 			internal void SetHostName(object hostName)
 			{
+				HardwareId = GetMachineIdFor(Convert.ToString(hostName));
 			}
 		}
 
@@ -1329,15 +1395,18 @@ namespace TalriNex.LicensingHelper
 
 			public ActivationService(string url)
 			{
+				Url = url;
 			}
 
 			public event FBJEGDADOLKAHKDCOBCJDJOONFADOIJCNEME ActivateCompleted
 			{
 				add
 				{
+					activateCompletedHandler += value;
 				}
 				remove
 				{
+					activateCompletedHandler -= value;
 				}
 			}
 
@@ -1345,33 +1414,47 @@ namespace TalriNex.LicensingHelper
 			[return: XmlElement(DataType = "base64Binary")]
 			public byte[] Activate([XmlElement(DataType = "base64Binary")] byte[] license)
 			{
-				return null;
+				object[] results = Invoke("Activate", new object[] { license });
+				return (byte[])results[0];
 			}
 
 			public IAsyncResult BeginActivate(byte[] license, AsyncCallback callback, object asyncState)
 			{
-				return null;
+				return BeginInvoke("Activate", new object[] { license }, callback, asyncState);
 			}
 
 			public byte[] EndActivate(IAsyncResult asyncResult)
 			{
-				return null;
+				object[] results = EndInvoke(asyncResult);
+				return (byte[])results[0];
 			}
 
 			public void ActivateAsync(byte[] license)
 			{
+				ActivateAsync(license, null);
 			}
 
 			public void ActivateAsync(byte[] license, object userState)
 			{
+				if (activateOperationCompleted == null)
+				{
+					activateOperationCompleted = OnActivateOperationCompleted;
+				}
+				InvokeAsync("Activate", new object[] { license }, activateOperationCompleted, userState);
 			}
 
 			private void OnActivateOperationCompleted(object arg)
 			{
+				if (activateCompletedHandler != null)
+				{
+					InvokeCompletedEventArgs invokeArgs = (InvokeCompletedEventArgs)arg;
+					activateCompletedHandler(this, new ActivateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				}
 			}
 
 			public new void CancelAsync(object userState)
 			{
+				base.CancelAsync(userState);
 			}
 		}
 
@@ -1386,7 +1469,8 @@ namespace TalriNex.LicensingHelper
 			{
 				get
 				{
-					return null;
+					RaiseExceptionIfNecessary();
+					return (byte[])results[0];
 				}
 			}
 		}
@@ -1448,6 +1532,10 @@ namespace TalriNex.LicensingHelper
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void Start(ContextInfo contextInfos)
 			{
+				SecurityInfo securityInfo = null;
+				ReadSecurityInfo(ref securityInfo, Encoding.UTF8.GetString(cachedLicense), true);
+				Instance = new OnlineCheck(securityInfo.SerialNumber, cachedLicense, new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(GetMachineId()))), ProductId, securityInfo.CustomerName, contextInfos.OfflineActivation, contextInfos);
+				Instance.Begin();
 			}
 
 			public OnlineCheck(ulong serialNumber, byte[] signatureData, Guid compId, int productCode, string fullName, int isOfflineActivated, ContextInfo contextInfos)
@@ -1463,16 +1551,26 @@ namespace TalriNex.LicensingHelper
 
 			public void Begin()
 			{
+				startTime = DateTime.Now;
+				Timer = new Timer(RunCheck, null, 60000, 60000);
+				QueueCheck();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void QueueCheck()
 			{
+				ThreadPool.QueueUserWorkItem(RunCheck);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void RunCheck(object state)
 			{
+				DoWorkEventArgs check = new DoWorkEventArgs(contextInfo);
+				OnActivationDoWork(this, check);
+				if (!(bool)check.Result)
+				{
+					LoseLicense(lastError);
+				}
 			}
 		}
 
@@ -1518,23 +1616,59 @@ namespace TalriNex.LicensingHelper
 
 			internal static void CloseAll()
 			{
+				foreach (string key in new List<string>(sessions.Keys))
+				{
+					Close(key);
+				}
 			}
 
 			internal static void Close(string key)
 			{
+				ServerSession session;
+				lock (sessions)
+				{
+					if (!sessions.TryGetValue(key, out session))
+					{
+						return;
+					}
+					sessions.Remove(key);
+				}
+				session.isClosed = true;
+				if (session.Timer != null)
+				{
+					session.Timer.Dispose();
+				}
+				try
+				{
+					session.communicator.Close(session.serialNumber, session.computerId);
+					session.channelFactory.Close();
+				}
+				catch (Exception)
+				{
+					session.channelFactory.Abort();
+				}
 			}
 
 			internal static int GetSessionCount()
 			{
-				return 0;
+				return sessions.Count;
 			}
 
 			internal static void RefreshAll()
 			{
+				foreach (string key in new List<string>(sessions.Keys))
+				{
+					Refresh(key);
+				}
 			}
 
 			internal static void Refresh(string key)
 			{
+				ServerSession session;
+				if (sessions.TryGetValue(key, out session))
+				{
+					session.Begin();
+				}
 			}
 
 			internal static void Reset()
@@ -1543,6 +1677,10 @@ namespace TalriNex.LicensingHelper
 
 			internal static void Register(string key, ServerSession session)
 			{
+				lock (sessions)
+				{
+					sessions[key] = session;
+				}
 			}
 
 			public ServerSession(ulong serialNumber, byte[] signatureData, Guid compId, int productCode, string fullName, int isOfflineActivated, ContextInfo contextInfos, hKbV0NIkrxmjDtgaD7cJbeLP communicator, ChannelFactory<hKbV0NIkrxmjDtgaD7cJbeLP> factory)
@@ -1556,32 +1694,57 @@ namespace TalriNex.LicensingHelper
 				this.signatureData = signatureData;
 				offlineActivated = isOfflineActivated;
 				computerId = compId;
+				this.productCode = productCode;
+				this.fullName = fullName;
+				contextInfo = contextInfos;
 			}
 
 			public void Begin()
 			{
+				startTime = DateTime.Now;
+				Timer = new Timer(ExecuteCheck, null, 60000, 60000);
+				QueueCheck();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void QueueCheck()
 			{
+				ThreadPool.QueueUserWorkItem(ExecuteCheck);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void RunCheck()
 			{
+				string message;
+				try
+				{
+					if (!communicator.Open(serialNumber, signatureData, computerId, productCode, fullName, offlineActivated, out message))
+					{
+						OnMessage(this, message);
+					}
+				}
+				catch (CommunicationException)
+				{
+					OnFaulted(this);
+				}
 			}
 
 			internal static void OnFaulted(object sender)
 			{
+				LoseLicense(Messages.Message13);
 			}
 
 			internal static void OnMessage(object sender, string message)
 			{
+				LoseLicense(message);
 			}
 
 			internal void ExecuteCheck(object state)
 			{
+				if (!isClosed)
+				{
+					RunCheck();
+				}
 			}
 		}
 

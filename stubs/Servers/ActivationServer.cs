@@ -25,9 +25,9 @@ namespace TalriNex.LicensingHelper
 		private static void Serve(object state)
 		{
 			HttpListener listener = (HttpListener)state;
-			while (listener.IsListening)
+			HttpListenerContext context;
+			while ((context = Next(listener)) != null)
 			{
-				HttpListenerContext context = listener.GetContext();
 				XmlDocument request = new XmlDocument();
 				request.Load(context.Request.InputStream);
 				XmlNodeList license = request.GetElementsByTagName("license", "http://tempuri.org/");
@@ -38,6 +38,18 @@ namespace TalriNex.LicensingHelper
 				context.Response.ContentType = "text/xml; charset=utf-8";
 				context.Response.OutputStream.Write(answer, 0, answer.Length);
 				context.Response.Close();
+			}
+		}
+
+		private static HttpListenerContext Next(HttpListener listener)
+		{
+			try
+			{
+				return listener.GetContext();
+			}
+			catch (HttpListenerException)
+			{
+				return null;
 			}
 		}
 	}
