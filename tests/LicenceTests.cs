@@ -28,7 +28,7 @@ namespace TalriNex.LicensingHelper
 		{
 			string root = XmlConvert.EncodeLocalName(AppLicenseProvider.LicenseNodeName);
 			Assert.Equal("Invalid", Licences.Check("not a licence"));
-			Assert.Equal("Unsigned", Licences.Check(AppLicenseProvider.EncryptText("<" + root + "><ProductCode>1718264361</ProductCode></" + root + ">")));
+			Assert.Equal("Unsigned", Licences.Check(AppLicenseProvider.EncryptText("<" + root + "><ProductCode>1718264361</ProductCode><Signature>AAAA</Signature></" + root + ">")));
 		}
 
 		[Theory]
