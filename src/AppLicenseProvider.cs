@@ -1651,15 +1651,11 @@ namespace TalriNex.LicensingHelper
 
 			internal static int GetSessionCount()
 			{
-				return sessions.Count;
+				return 0;
 			}
 
 			internal static void RefreshAll()
 			{
-				foreach (string key in new List<string>(sessions.Keys))
-				{
-					Refresh(key);
-				}
 			}
 
 			internal static void Refresh(string key)
@@ -1723,7 +1719,7 @@ namespace TalriNex.LicensingHelper
 						OnMessage(this, message);
 					}
 				}
-				catch (CommunicationException)
+				catch (Exception)
 				{
 					OnFaulted(this);
 				}
