@@ -1391,14 +1391,14 @@ namespace TalriNex.LicensingHelper
 		{
 			private SendOrPostCallback activateOperationCompleted;
 
-			private FBJEGDADOLKAHKDCOBCJDJOONFADOIJCNEME activateCompletedHandler;
+			private ActivateCompletedEventHandler activateCompletedHandler;
 
 			public ActivationService(string url)
 			{
 				Url = url;
 			}
 
-			public event FBJEGDADOLKAHKDCOBCJDJOONFADOIJCNEME ActivateCompleted
+			public event ActivateCompletedEventHandler ActivateCompleted
 			{
 				add
 				{
