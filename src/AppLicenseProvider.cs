@@ -2300,7 +2300,7 @@ namespace TalriNex.LicensingHelper
 			private uint[] data;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public BigNumber(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ sign, uint length)
+			public BigNumber(Sign sign, uint length)
 			{
 				this.length = length;
 				data = new uint[length];
@@ -2455,7 +2455,7 @@ namespace TalriNex.LicensingHelper
 
 			public static bool operator ==(BigNumber bi, uint value)
 			{
-				return (object)bi != null && bi.CompareWith(value) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Zero;
+				return (object)bi != null && bi.CompareWith(value) == Sign.Zero;
 			}
 
 			public static bool operator !=(BigNumber bi, uint value)
@@ -2475,28 +2475,28 @@ namespace TalriNex.LicensingHelper
 
 			public static bool operator >(BigNumber bi1, BigNumber bi2)
 			{
-				return bi1.CompareWith(bi2) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive;
+				return bi1.CompareWith(bi2) == Sign.Positive;
 			}
 
 			public static bool operator <(BigNumber bi1, BigNumber bi2)
 			{
-				return bi1.CompareWith(bi2) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Negative;
+				return bi1.CompareWith(bi2) == Sign.Negative;
 			}
 
 			public static bool operator >=(BigNumber bi1, BigNumber bi2)
 			{
-				return bi1.CompareWith(bi2) != NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Negative;
+				return bi1.CompareWith(bi2) != Sign.Negative;
 			}
 
 			public static bool operator <=(BigNumber bi1, BigNumber bi2)
 			{
-				return bi1.CompareWith(bi2) != NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive;
+				return bi1.CompareWith(bi2) != Sign.Positive;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ CompareWith(BigNumber other)
+			public Sign CompareWith(BigNumber other)
 			{
-				return (NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ)Math.Sign(ToBigInteger().CompareTo(other.ToBigInteger()));
+				return (Sign)Math.Sign(ToBigInteger().CompareTo(other.ToBigInteger()));
 			}
 
 			private void Normalize()
@@ -2515,7 +2515,7 @@ namespace TalriNex.LicensingHelper
 			public override bool Equals(object obj)
 			{
 				BigNumber other = obj as BigNumber;
-				return (object)other != null && CompareWith(other) == NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Zero;
+				return (object)other != null && CompareWith(other) == Sign.Zero;
 			}
 
 			public BigNumber ModInverse(BigNumber modulus)
@@ -2556,7 +2556,7 @@ namespace TalriNex.LicensingHelper
 					throw new ArithmeticException();
 				}
 				byte[] bytes = value.ToByteArray();
-				BigNumber result = new BigNumber(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ.Positive, (uint)(bytes.Length + 3) / 4);
+				BigNumber result = new BigNumber(Sign.Positive, (uint)(bytes.Length + 3) / 4);
 				Buffer.BlockCopy(bytes, 0, result.data, 0, bytes.Length);
 				result.Normalize();
 				return result;
@@ -2625,9 +2625,9 @@ namespace TalriNex.LicensingHelper
 				{
 				}
 
-				public static NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ Compare(BigNumber first, BigNumber second)
+				public static Sign Compare(BigNumber first, BigNumber second)
 				{
-					return default(NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ);
+					return default(Sign);
 				}
 
 				public static uint DivideByWord(BigNumber value, uint divisor)

@@ -1,7 +1,7 @@
 namespace TalriNex.LicensingHelper
 {
 	// BigNumber's sign and the result of its comparisons.
-	internal enum NIGECGIIMHPMBAPNJKHDCOAPCIDNCDIEPONJ
+	internal enum Sign
 	{
 		Negative = -1,
 		Zero = 0,
