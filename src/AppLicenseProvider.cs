@@ -141,7 +141,7 @@ namespace TalriNex.LicensingHelper
 
 		private void OnCheckDoWork(object sender, DoWorkEventArgs e)
 		{
-			IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+			LicenseCheck.State state = LicenseCheck.State.None;
 			lastCheckTime = DateTime.Now;
 			lastError = Messages.Message1;
 			e.Result = File.Exists(licenseFilePath) && ValidateLicense(File.ReadAllBytes(licenseFilePath), EncryptionKey, EncryptionVector, new ContextInfo(), CurrentContext, ref state, true);
@@ -361,7 +361,7 @@ namespace TalriNex.LicensingHelper
 			ServerSession.Refresh(contextInfo.ServerAddress);
 		}
 
-		internal static bool ValidateLicense(byte[] license, byte[] privateKey, byte[] vector, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent)
+		internal static bool ValidateLicense(byte[] license, byte[] privateKey, byte[] vector, ContextInfo contextInfo, ContextInfo previousContext, ref LicenseCheck.State state, bool silent)
 		{
 			string licenseString = Encoding.UTF8.GetString(license);
 			SecurityInfo securityInfo = new SecurityInfo();
@@ -369,33 +369,33 @@ namespace TalriNex.LicensingHelper
 			lastError = null;
 			if (DecryptText(licenseString) == null)
 			{
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Invalid;
+				state = LicenseCheck.State.Invalid;
 				lastError = Messages.Message2;
 			}
 			else if (!securityInfo.Load(licenseString, privateKey, vector) || !contextInfo.Load(licenseString))
 			{
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Unsigned;
+				state = LicenseCheck.State.Unsigned;
 				lastError = Messages.Message3;
 			}
 			else if (securityInfo.ProductCode != ProductId)
 			{
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.WrongProduct;
+				state = LicenseCheck.State.WrongProduct;
 				lastError = Messages.Message4;
 			}
 			else if (!contextInfo.CheckHostBinding(license))
 			{
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.WrongHardware;
+				state = LicenseCheck.State.WrongHardware;
 				lastError = Messages.Message5;
 			}
 			else if (!contextInfo.AllowVirtualMachine && (IsVirtualId(GetBiosId()) || IsVirtualId(GetBoardSerial()) || IsVirtualId(GetDiskSerial())))
 			{
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.VirtualMachine;
+				state = LicenseCheck.State.VirtualMachine;
 				lastError = Messages.Message6;
 			}
 			else if ((contextInfo.UseExpiryDate && now > contextInfo.ExpiryDate) || (securityInfo.ExpiryDate != DateTime.MinValue && now > securityInfo.ExpiryDate))
 			{
 				isExpired = true;
-				state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Expired;
+				state = LicenseCheck.State.Expired;
 				lastError = Messages.Message7;
 			}
 			else
@@ -406,12 +406,12 @@ namespace TalriNex.LicensingHelper
 				int executions = int.Parse(DecodeValue((string)runData.GetValue("Executions", EncodeValue("0")))) + (previousContext == null ? 1 : 0);
 				if (now < securityInfo.LastRunDate || now < securityInfo.IssueDate)
 				{
-					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.DateChanged;
+					state = LicenseCheck.State.DateChanged;
 					lastError = Messages.Message8;
 				}
 				else if ((contextInfo.UseDateLimit && contextInfo.DaysUsed > contextInfo.DaysLimit) || (contextInfo.UseExecutionLimit && executions > contextInfo.ExecutionsLimit))
 				{
-					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.LimitReached;
+					state = LicenseCheck.State.LimitReached;
 					lastError = Messages.Message9;
 				}
 				else
@@ -430,7 +430,7 @@ namespace TalriNex.LicensingHelper
 				}
 				return false;
 			}
-			state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Valid;
+			state = LicenseCheck.State.Valid;
 			DateTime expiry = contextInfo.UseExpiryDate ? contextInfo.ExpiryDate : securityInfo.ExpiryDate;
 			DaysRemaining = expiry != DateTime.MinValue ? (int)(expiry - now).TotalDays : (contextInfo.UseDateLimit ? contextInfo.DaysLimit - contextInfo.DaysUsed : -1);
 			return true;
@@ -442,7 +442,7 @@ namespace TalriNex.LicensingHelper
 			ServerSession.CloseAll();
 		}
 
-		internal static bool ValidateLicenseOnline(byte[] license, byte[] privateKey, ContextInfo contextInfo, ContextInfo previousContext, ref IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state, bool silent, bool isOfflineActivated, out string message, SecurityMode securityMode, NetworkCredential credential)
+		internal static bool ValidateLicenseOnline(byte[] license, byte[] privateKey, ContextInfo contextInfo, ContextInfo previousContext, ref LicenseCheck.State state, bool silent, bool isOfflineActivated, out string message, SecurityMode securityMode, NetworkCredential credential)
 		{
 			SecurityInfo securityInfo = new SecurityInfo();
 			securityInfo.Load(Encoding.UTF8.GetString(license), privateKey, EncryptionVector);
@@ -464,7 +464,7 @@ namespace TalriNex.LicensingHelper
 					session.Credential = credential;
 					session.ServerAddress = contextInfo.ServerAddress;
 					ServerSession.Register(contextInfo.ServerAddress, session);
-					state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Valid;
+					state = LicenseCheck.State.Valid;
 					return true;
 				}
 				factory.Abort();
@@ -473,7 +473,7 @@ namespace TalriNex.LicensingHelper
 			{
 				message = exception.Message;
 			}
-			state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.Refused;
+			state = LicenseCheck.State.Refused;
 			lastError = message;
 			if (!silent)
 			{
@@ -647,7 +647,7 @@ namespace TalriNex.LicensingHelper
 					}
 					licenseString = File.Exists(licenseFilePath) ? File.ReadAllText(licenseFilePath) : null;
 				}
-				IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.NotFound;
+				LicenseCheck.State state = LicenseCheck.State.NotFound;
 				ContextInfo contextInfo = new ContextInfo();
 				string message;
 				lastError = Messages.Message1;
@@ -1860,7 +1860,7 @@ namespace TalriNex.LicensingHelper
 				}
 				isRunning = true;
 				Counter.Attempts++;
-				IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ checkState = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+				LicenseCheck.State checkState = LicenseCheck.State.None;
 				if (!ValidateLicense(cachedLicense, privateKey, vector, new ContextInfo(), contextInfo, ref checkState, true))
 				{
 					Counter.Failures++;

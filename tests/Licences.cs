@@ -28,7 +28,7 @@ namespace TalriNex.LicensingHelper
 
 		internal static string Check(string licence)
 		{
-			IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+			LicenseCheck.State state = LicenseCheck.State.None;
 			AppLicenseProvider.ValidateLicense(Encoding.UTF8.GetBytes(licence), AppLicenseProvider.EncryptionKey, AppLicenseProvider.EncryptionVector, new AppLicenseProvider.ContextInfo(), null, ref state, true);
 			return state.ToString();
 		}

@@ -16,7 +16,7 @@ namespace TalriNex.LicensingHelper
 			ServiceHost host = LicenseServer.Start("net.tcp://127.0.0.1:18732/");
 			AppLicenseProvider.ContextInfo contextInfo = new AppLicenseProvider.ContextInfo();
 			contextInfo.ServerAddress = "net.tcp://127.0.0.1:18732/";
-			IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ state = IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG.MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ.None;
+			LicenseCheck.State state = LicenseCheck.State.None;
 			string message;
 			bool granted = AppLicenseProvider.ValidateLicenseOnline(Encoding.UTF8.GetBytes(Licences.Make(string.Empty)), AppLicenseProvider.EncryptionKey, contextInfo, null, ref state, true, false, out message, SecurityMode.None, null);
 			host.Close();

@@ -1,9 +1,9 @@
 namespace TalriNex.LicensingHelper
 {
-	internal static class IDMKKFPHFONMHEOCJDHOGNANOCPBEACCHLBG
+	internal static class LicenseCheck
 	{
 		// The state a licence check ends in.
-		internal enum MIKCGMKIJIDHFNEMLMFNAPELLCPPBKOEOFOJ
+		internal enum State
 		{
 			None,
 			Valid,
