@@ -51,9 +51,9 @@ namespace TalriNex.LicensingHelper
 		private static bool isChecking = false;
 		internal static byte[] LicenseData = new byte[0];
 		private uint randomIndex = 0u;
-		private uint randomStateA = 4294967295u;
-		private uint randomStateB = 4294967295u;
-		private uint randomStateC = 4294967295u;
+		private uint randomStateA = uint.MaxValue;
+		private uint randomStateB = uint.MaxValue;
+		private uint randomStateC = uint.MaxValue;
 		private uint randomStateD = 0u;
 		private uint randomStateE = 0u;
 		internal static byte[] EncryptionKey = Encoding.ASCII.GetBytes("KEY-PLACEHOLDER-0000000000000000");
@@ -283,7 +283,7 @@ namespace TalriNex.LicensingHelper
 
 		internal int NextPositiveInt()
 		{
-			return (int)(NextUInt() & 2147483647u);
+			return (int)(NextUInt() & int.MaxValue);
 		}
 
 		internal bool NextBool()
