@@ -1367,19 +1367,18 @@ namespace TalriNex.LicensingHelper
 
 		internal class LicenseCipher
 		{
-			private object state;
+			private Aes state;
 
 			internal LicenseCipher(string licenseString)
 			{
-				Aes aes = Aes.Create();
-				aes.Key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(licenseString));
-				aes.IV = EncryptionVector;
-				state = aes;
+				state = Aes.Create();
+				state.Key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(licenseString));
+				state.IV = EncryptionVector;
 			}
 
 			public byte[] Decrypt(byte[] data)
 			{
-				return ((Aes)state).CreateDecryptor().TransformFinalBlock(data, 0, data.Length);
+				return state.CreateDecryptor().TransformFinalBlock(data, 0, data.Length);
 			}
 		}
 
